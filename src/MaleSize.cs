@@ -1,0 +1,592 @@
+using UnityEngine;
+
+/// <summary>
+/// Height bands pick the base value of each measurement. WeightScale then moves chest, waist, hip
+/// and shoulder within the band, while the other four values are fixed per band.
+/// </summary>
+public class MaleSize : UserSize
+{
+    /// <summary>
+    /// 男性用户量体
+    /// </summary>
+    /// <param name="hight">身高</param>
+    /// <param name="weight">体重</param>
+    public override void SizeSelect(int hight, float weight)
+    {
+        // Each band writes all eight keys, adding missing ones and overwriting existing ones, so a
+        // later call replaces earlier values. Keys are matched by exact string.
+        if (hight <= 1670)
+        {
+            // Weight 59.5 gives (59.5-51)/17 = 0.5, so chest is 86 + 3*0.5*0.5 = 86.75. Weight 78
+            // gives 1 + 10*0.5 = 6, and chest reaches 95.
+            float weightScale = WeightScale(hight, weight);
+            if (bodySize.ContainsKey("胸围"))
+            {
+                // Only chest, waist and hip are clamped. Shoulder below has no bounds and follows
+                // weightScale directly.
+                bodySize["胸围"] = Mathf.Clamp(86 + ((3 * weightScale) * 0.5f), (float)75, (float)100);
+            }
+            else
+            {
+                bodySize.Add("胸围", Mathf.Clamp(86 + ((3 * weightScale) * 0.5f), (float)75, (float)100));
+            }
+
+            if (bodySize.ContainsKey("腰围"))
+            {
+                bodySize["腰围"] = Mathf.Clamp(72 + ((3 * weightScale) * 0.5f), (float)52, (float)95);
+            }
+            else
+            {
+                bodySize.Add("腰围", Mathf.Clamp(72 + ((3 * weightScale) * 0.5f), (float)52, (float)95));
+            }
+
+            if (bodySize.ContainsKey("臀围"))
+            {
+                bodySize["臀围"] = Mathf.Clamp(88 + (3 * weightScale) * 0.5f, (float)78, (float)101);
+            }
+            else
+            {
+                bodySize.Add("臀围", Mathf.Clamp(88 + (3 * weightScale) * 0.5f, (float)78, (float)101));
+            }
+
+            if (bodySize.ContainsKey("肩宽"))
+            {
+                bodySize["肩宽"] = (float)(42.5 + 0.5f * weightScale * 0.5f);
+            }
+            else
+            {
+                bodySize.Add("肩宽", (float)(42.5 + 0.5f * weightScale * 0.5f));
+            }
+
+            // Back length, neck, rise and arm depend only on the band, never on weight.
+            if (bodySize.ContainsKey("背长"))
+            {
+                bodySize["背长"] = (float)(38);
+            }
+            else
+            {
+                bodySize.Add("背长", (float)(38));
+            }
+
+            if (bodySize.ContainsKey("颈围"))
+            {
+                bodySize["颈围"] = (float)(36);
+            }
+            else
+            {
+                bodySize.Add("颈围", (float)(36));
+            }
+
+            if (bodySize.ContainsKey("立裆深"))
+            {
+                bodySize["立裆深"] = (float)23;
+            }
+            else
+            {
+                bodySize.Add("立裆深", (float)(23));
+            }
+
+            if (bodySize.ContainsKey("臂长"))
+            {
+                bodySize["臂长"] = (float)(56);
+            }
+            else
+            {
+                bodySize.Add("臂长", (float)(56));
+            }
+        }
+        else if (hight >= 1680 && hight <= 1720)
+        {
+            // Weight 53 gives scale 0 and chest 90, 72 gives 1 and chest 91.5, and 49 gives -2 and
+            // chest 87.
+            float weightScale = WeightScale(hight, weight);
+            if (bodySize.ContainsKey("胸围"))
+            {
+                bodySize["胸围"] = Mathf.Clamp(90 + (3f * weightScale) * 0.5f, (float)79, (float)101);
+            }
+            else
+            {
+                bodySize.Add("胸围", Mathf.Clamp(90 + (3f * weightScale) * 0.5f, (float)79, (float)101));
+            }
+
+            if (bodySize.ContainsKey("腰围"))
+            {
+                bodySize["腰围"] = Mathf.Clamp(76 + (3f * weightScale) * 0.5f, (float)56, (float)99);
+            }
+            else
+            {
+                bodySize.Add("腰围", Mathf.Clamp(76 + (3f * weightScale) * 0.5f, (float)56, (float)99));
+            }
+
+            if (bodySize.ContainsKey("臀围"))
+            {
+                bodySize["臀围"] = Mathf.Clamp(92 + (3f * weightScale) * 0.5f, (float)81, (float)106);
+            }
+            else
+            {
+                bodySize.Add("臀围", Mathf.Clamp(92 + (3f * weightScale) * 0.5f, (float)81, (float)106));
+            }
+
+            if (bodySize.ContainsKey("肩宽"))
+            {
+                bodySize["肩宽"] = (float)(43.1 + (0.9000015f * weightScale) * 0.5f);
+            }
+            else
+            {
+                bodySize.Add("肩宽", (float)(43.1 + (0.9000015f * weightScale) * 0.5f));
+            }
+
+            if (bodySize.ContainsKey("背长"))
+            {
+                bodySize["背长"] = (float)(44);
+            }
+            else
+            {
+                bodySize.Add("背长", (float)(44));
+            }
+
+            if (bodySize.ContainsKey("颈围"))
+            {
+                bodySize["颈围"] = (float)(38);
+            }
+            else
+            {
+                bodySize.Add("颈围", (float)(38));
+            }
+
+            if (bodySize.ContainsKey("立裆深"))
+            {
+                bodySize["立裆深"] = 24.5f;
+            }
+            else
+            {
+                bodySize.Add("立裆深", (float)24.5);
+            }
+
+            if (bodySize.ContainsKey("臂长"))
+            {
+                bodySize["臂长"] = 57.7f;
+            }
+            else
+            {
+                bodySize.Add("臂长", 57.7f);
+            }
+        }
+        else if (hight >= 1730 && hight <= 1770 && weight < 76)
+        {
+            // This band and the next split at weight 76, the same split WeightScale uses, so each
+            // band gets its own reference range.
+            float weightScale = WeightScale(hight, weight);
+            if (bodySize.ContainsKey("胸围"))
+            {
+                bodySize["胸围"] = Mathf.Clamp(94 + (3f * weightScale) * 0.5f, (float)83, (float)108);
+            }
+            else
+            {
+                bodySize.Add("胸围", Mathf.Clamp(94 + (3f * weightScale) * 0.5f, (float)83, (float)108));
+            }
+
+            if (bodySize.ContainsKey("腰围"))
+            {
+                bodySize["腰围"] = Mathf.Clamp(78 + (3f * weightScale) * 0.5f, (float)58, (float)101);
+            }
+            else
+            {
+                bodySize.Add("腰围", Mathf.Clamp(78 + (3f * weightScale) * 0.5f, (float)58, (float)101));
+            }
+
+            if (bodySize.ContainsKey("臀围"))
+            {
+                bodySize["臀围"] = Mathf.Clamp(96 + (4f * weightScale) * 0.5f, (float)85, (float)111);
+            }
+            else
+            {
+                bodySize.Add("臀围", Mathf.Clamp(96 + (4f * weightScale) * 0.5f, (float)85, (float)111));
+            }
+
+            if (bodySize.ContainsKey("肩宽"))
+            {
+                bodySize["肩宽"] = (float)(44.1 + (1.4000015258789062 * weightScale) * 0.5f);
+            }
+            else
+            {
+                bodySize.Add("肩宽", (float)(44.1 + (1.4000015258789062 * weightScale) * 0.5f));
+            }
+
+            if (bodySize.ContainsKey("背长"))
+            {
+                bodySize["背长"] = (float)(42);
+            }
+            else
+            {
+                bodySize.Add("背长", (float)(42));
+            }
+
+            if (bodySize.ContainsKey("颈围"))
+            {
+                bodySize["颈围"] = (float)(40);
+            }
+            else
+            {
+                bodySize.Add("颈围", (float)(40));
+            }
+
+            if (bodySize.ContainsKey("立裆深"))
+            {
+                bodySize["立裆深"] = 26.5f;
+            }
+            else
+            {
+                bodySize.Add("立裆深", (float)(26.5));
+            }
+
+            if (bodySize.ContainsKey("臂长"))
+            {
+                bodySize["臂长"] = 59;
+            }
+            else
+            {
+                bodySize.Add("臂长", 59);
+            }
+        }
+        else if (hight >= 1730 && hight <= 1770 && weight >= 76)
+        {
+            // Scale runs from 0 at 76 to 1 at 82. The small factors here keep chest between 98 and
+            // 98.5 over that range.
+            float weightScale = WeightScale(hight, weight);
+            if (bodySize.ContainsKey("胸围"))
+            {
+                bodySize["胸围"] = Mathf.Clamp(98 + (1f * weightScale) * 0.5f, (float)87, (float)110);
+            }
+            else
+            {
+                bodySize.Add("胸围", Mathf.Clamp(98 + (1f * weightScale) * 0.5f, (float)87, (float)110));
+            }
+
+            if (bodySize.ContainsKey("腰围"))
+            {
+                bodySize["腰围"] = Mathf.Clamp(81 + (2f * weightScale) * 0.5f, (float)61, (float)103);
+            }
+            else
+            {
+                bodySize.Add("腰围", Mathf.Clamp(81 + (2f * weightScale) * 0.5f, (float)61, (float)103));
+            }
+
+            if (bodySize.ContainsKey("臀围"))
+            {
+                bodySize["臀围"] = Mathf.Clamp(103 + (1f * weightScale) * 0.5f, (float)92, (float)114);
+            }
+            else
+            {
+                bodySize.Add("臀围", Mathf.Clamp(103 + (1f * weightScale) * 0.5f, (float)92, (float)114));
+            }
+
+            if (bodySize.ContainsKey("肩宽"))
+            {
+                bodySize["肩宽"] = (float)(45.6 + (0.3999999999999986 * weightScale) * 0.5f);
+            }
+            else
+            {
+                bodySize.Add("肩宽", (float)(45.6 + (0.3999999999999986 * weightScale) * 0.5f));
+            }
+
+            if (bodySize.ContainsKey("背长"))
+            {
+                bodySize["背长"] = 42;
+            }
+            else
+            {
+                bodySize.Add("背长", 42);
+            }
+
+            if (bodySize.ContainsKey("颈围"))
+            {
+                bodySize["颈围"] = 41;
+            }
+            else
+            {
+                bodySize.Add("颈围", 41);
+            }
+
+            if (bodySize.ContainsKey("立裆深"))
+            {
+                bodySize["立裆深"] = 28f;
+            }
+            else
+            {
+                bodySize.Add("立裆深", 28);
+            }
+
+            if (bodySize.ContainsKey("臂长"))
+            {
+                bodySize["臂长"] = 59;
+            }
+            else
+            {
+                bodySize.Add("臂长", 59);
+            }
+        }
+        else if (hight >= 1780 && hight <= 1820)
+        {
+           // Weight 70.5 gives (70.5-60)/21 = 0.5, so chest is 100 + 2*0.5*0.5 = 100.5.
+           float weightScale = WeightScale(hight, weight);
+            if (bodySize.ContainsKey("胸围"))
+            {
+                bodySize["胸围"] = Mathf.Clamp(100 + (2f * weightScale) * 0.5f, (float)89, (float)113);
+            }
+            else
+            {
+                bodySize.Add("胸围", Mathf.Clamp(100 + (2f * weightScale) * 0.5f, (float)89, (float)113));
+            }
+
+            if (bodySize.ContainsKey("腰围"))
+            {
+                bodySize["腰围"] = Mathf.Clamp(84 + (3f * weightScale) * 0.5f, (float)64, (float)104);
+            }
+            else
+            {
+                bodySize.Add("腰围", Mathf.Clamp(84 + (3f * weightScale) * 0.5f, (float)64, (float)104));
+            }
+
+            if (bodySize.ContainsKey("臀围"))
+            {
+                bodySize["臀围"] = Mathf.Clamp(105 + (2f * weightScale) * 0.5f, (float)94, (float)116);
+            }
+            else
+            {
+                bodySize.Add("臀围", Mathf.Clamp(105 + (2f * weightScale) * 0.5f, (float)94, (float)116));
+            }
+
+            if (bodySize.ContainsKey("肩宽"))
+            {
+                bodySize["肩宽"] = (float)(46.1 + (0.40000152587890625 * weightScale) * 0.5);
+            }
+            else
+            {
+                bodySize.Add("肩宽", (float)(46.1 + (0.40000152587890625 * weightScale) * 0.5));
+            }
+
+            if (bodySize.ContainsKey("背长"))
+            {
+                bodySize["背长"] = 43;
+            }
+            else
+            {
+                bodySize.Add("背长", 43);
+            }
+
+            if (bodySize.ContainsKey("颈围"))
+            {
+                bodySize["颈围"] = (float)40;
+            }
+            else
+            {
+                bodySize.Add("颈围", (float)40);
+            }
+
+            if (bodySize.ContainsKey("立裆深"))
+            {
+                bodySize["立裆深"] = 28.5f;
+            }
+            else
+            {
+                bodySize.Add("立裆深", (float)28.5);
+            }
+
+            if (bodySize.ContainsKey("臂长"))
+            {
+                bodySize["臂长"] = 60.5f;
+            }
+            else
+            {
+                bodySize.Add("臂长", 60.5f);
+            }
+        }
+        else if (hight >= 1830)
+        {
+           // Weight 85 gives scale 1, so chest is 103, waist 90 and hip 109.5.
+           float weightScale = WeightScale(hight, weight);
+            if (bodySize.ContainsKey("胸围"))
+            {
+                bodySize["胸围"] = Mathf.Clamp(102 + (2f * weightScale) * 0.5f, (float)91, (float)116);
+            }
+            else
+            {
+                bodySize.Add("胸围", Mathf.Clamp(102 + (2f * weightScale) * 0.5f, (float)91, (float)116));
+            }
+
+            if (bodySize.ContainsKey("腰围"))
+            {
+                bodySize["腰围"] = Mathf.Clamp(89 + (2f * weightScale) * 0.5f, (float)69, (float)111);
+            }
+            else
+            {
+                bodySize.Add("腰围", Mathf.Clamp(89 + (2f * weightScale) * 0.5f, (float)69, (float)111));
+            }
+
+            if (bodySize.ContainsKey("臀围"))
+            {
+                bodySize["臀围"] = Mathf.Clamp(108 + (3f * weightScale) * 0.5f, (float)97, (float)119);
+            }
+            else
+            {
+                bodySize.Add("臀围", Mathf.Clamp(108 + (3f * weightScale) * 0.5f, (float)97, (float)119));
+            }
+
+            if (bodySize.ContainsKey("肩宽"))
+            {
+                bodySize["肩宽"] = (float)(16.6 + (30.899999618530273 * weightScale) * 0.5);
+            }
+            else
+            {
+                bodySize.Add("肩宽", (float)(16.6 + (30.899999618530273 * weightScale) * 0.5));
+            }
+
+            if (bodySize.ContainsKey("背长"))
+            {
+                bodySize["背长"] = (float)43;
+            }
+            else
+            {
+                bodySize.Add("背长", (float)43);
+            }
+
+            if (bodySize.ContainsKey("颈围"))
+            {
+                bodySize["颈围"] = (float)42;
+            }
+            else
+            {
+                bodySize.Add("颈围", (float)42);
+            }
+
+            if (bodySize.ContainsKey("立裆深"))
+            {
+                bodySize["立裆深"] = 30f;
+            }
+            else
+            {
+                bodySize.Add("立裆深", (float)30);
+            }
+
+            if (bodySize.ContainsKey("臂长"))
+            {
+                bodySize["臂长"] = 60.5f;
+            }
+            else
+            {
+                bodySize.Add("臂长", 60.5f);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Maps weight to 0 at a band's lower reference weight and 1 at its upper one. Outside that
+    /// range each unit of weight moves the scale by 0.5, much faster than the 1/17 per unit inside
+    /// the lowest band.
+    /// </summary>
+    public override float WeightScale(float hight, float weight)
+    {
+        // This value is returned unchanged when the height fits none of the bands below, which
+        // puts the result midway between the reference weights.
+        float weightScale = 0.5f;
+        if (hight <= 1670f)
+        {
+            if (weight <= 68f)
+            {
+                weightScale = (weight - 51f) / (68f - 51f);
+            }
+            else if (weight <= 51f)
+            {
+                weightScale = (weight - 51f) * 0.5f;
+            }
+            else
+            {
+                weightScale = 1f + (weight - 68f) * 0.5f;
+            }
+
+        }
+        else if (hight >= 168f && hight <= 1720f)
+        {
+            // The interval is open at both ends. At 53 and 72 the branches below also give 0 and
+            // 1, so the curve stays continuous.
+            if (weight > 53f && weight < 72f)
+            {
+                weightScale = (weight - 53f) / (72f - 53f);
+            }
+            else if (weight <= 53f)
+            {
+                weightScale = (weight - 53f) * 0.5f;
+            }
+            else
+            {
+                weightScale = 1 + (weight - 72f) * 0.5f;
+            }
+        }
+        else if (hight >= 1730f && hight <= 1770f && weight < 76)
+        {
+            if (weight >= 57f && weight <= 76f)
+            {
+                weightScale = (weight - 57f) / (76f - 57f);
+            }
+            else if (weight <= 57f)
+            {
+                weightScale = (weight - 57f) * 0.5f;
+            }
+            else
+            {
+                weightScale = 1f + (weight - 76f) * 0.5f;
+            }
+        }
+        else if (hight >= 1730f && hight <= 1770f && weight >= 76f)
+        {
+            // Only weights of 76 or more reach this band. For example, 88 gives 1 + 6*0.5 = 4.
+            if (weight >= 76f && weight <= 82f)
+            {
+                weightScale = (weight - 76f) / (82f - 76f);
+            }
+            else if (weight <= 76f)
+            {
+                weightScale = (weight - 76f) * 0.5f;
+            }
+            else
+            {
+                weightScale = 1f + (weight - 82f) * 0.5f;
+            }
+        }
+        else if (hight >= 1780f && hight <= 1820f)
+        {
+            if (weight >= 60f && weight <= 81f)
+            {
+                weightScale = (weight - 60f) / (81f - 60f);
+            }
+            else if (weight <= 60f)
+            {
+                weightScale = (weight - 60f) * 0.5f;
+            }
+            else
+            {
+                weightScale = 1f + (weight - 81f) * 0.5f;
+            }
+        }
+        else if (hight >= 1820f)
+        {
+            // This band has no upper reference: every weight from 64 up stays linear, e.g. 95
+            // gives (95-64)/21 ≈ 1.48.
+            if (weight >= 64f)
+            {
+                weightScale = (weight - 64f) / (85f - 64f);
+            }
+            else if (weight <= 64f)
+            {
+                weightScale = (weight - 64f) * 0.5f;
+            }
+            else
+            {
+                weightScale = 1f + (weight - 85f) * 0.5f;
+            }
+        }
+
+        return weightScale;
+    }
+}

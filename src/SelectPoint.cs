@@ -1,0 +1,152 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Developer picker: marks baked vertices within a height band, sorts the marks into a loop and
+/// prints vertex indices.
+/// </summary>
+public class SelectPoint : MonoBehaviour
+{
+    private List<GameObject> points = new List<GameObject>();
+    public SkinnedMeshRenderer skin;
+    private Mesh mesh;
+    public GameObject go;
+    public Transform root;
+    public Transform root0;
+    public float max;
+    public float min;
+    private Vector3[] pointArray;
+    public bool arm;//这是胳膊
+    // Start is called before the first frame update
+    void Start()
+    {
+        // BakeMesh writes into an existing mesh, so it is made before any press.
+        mesh = new Mesh();
+
+    }
+
+    void OnGUI()
+    {
+        if (GUILayout.Button("测量点"))
+        {
+            skin.BakeMesh(mesh);
+            if (arm)//胳膊
+            {
+                for (int i = 0; i < skin.sharedMesh.vertices.Length; i++)
+                {
+                    if (mesh.vertices[i].y >= min && mesh.vertices[i].y <= max)
+                    {
+                        GameObject g = Instantiate(go);
+                        g.transform.position = mesh.vertices[i];
+                        // The name is the vertex index, which the print button reads back.
+                        g.name = i.ToString();
+                        g.transform.SetParent(root);
+                    }
+                }
+            }
+            else
+            {
+                for (int i = 0; i < skin.sharedMesh.vertices.Length; i++)
+                {
+                    // Besides the height band, only x from -0.2 to 0.2 passes.
+                    if (mesh.vertices[i].y >= min && mesh.vertices[i].y <= max && mesh.vertices[i].x >= -0.2 && mesh.vertices[i].x <= 0.2)
+                    {
+                        GameObject g = Instantiate(go);
+                        g.transform.position = mesh.vertices[i];
+                        g.name = i.ToString();
+                        g.transform.SetParent(root);
+                    }
+                }
+            }
+        }
+        if (GUILayout.Button("排序"))
+        {
+            List<GameObject> list = new List<GameObject>();
+            Transform[] list0 = root.GetComponentsInChildren<Transform>();
+            // Entry 0 is root itself; with no marks, sortVertex fails on list[0].
+            for (int i = 1; i < list0.Length; i++)
+            {
+                list.Add(list0[i].gameObject);
+            }
+            sortVertex(list);
+        }
+        if (GUILayout.Button("打印索引"))
+        {
+            Transform[] list1 = root0.GetComponentsInChildren<Transform>();
+            string str = string.Empty;
+            for (int i = 1; i < list1.Length; i++)
+            {
+                // Every name gets a leading comma, e.g. ",12,40,7".
+                str = str + "," + list1[i].name;
+            }
+            print(str);
+        }
+    }
+    private void sortVertex(List<GameObject> list)
+    {
+        Vector3 max = list[0].transform.position;
+
+        for (int i = 1; i < list.Count; i++)
+        {
+            if (list[i].transform.position.x > max.x)
+            {
+                max = list[i].transform.position;
+            }
+        }
+        // Splits by z at the largest-x mark; marks with exactly its z are in both halves.
+        GameObject[] array_y = list.FindAll(delegate (GameObject v) {
+            return v.transform.position.z >= max.z;
+        }).ToArray();
+        GameObject[] array_z = list.FindAll(delegate (GameObject v)
+        {
+            return v.transform.position.z <= max.z;
+        }).ToArray();
+        // This half by falling x, the other by rising x, so joined they circle the loop.
+        for (int i = 0; i < array_y.Length - 1; i++)
+        {
+            for (int j = i + 1; j < array_y.Length; j++)
+            {//排前面的点
+                if (array_y[j].transform.position.x > array_y[i].transform.position.x)
+                {
+                    GameObject g = array_y[i];
+                    array_y[i] = array_y[j];
+                    array_y[j] = g;
+                }
+            }
+            //排序已选中的
+        }
+        for (int i = 0; i < array_z.Length - 1; i++)
+        {
+            for (int j = i + 1; j < array_z.Length; j++)
+            {//排前面的点
+                if (array_z[j].transform.position.x < array_z[i].transform.position.x)
+                {
+                    GameObject g = array_z[i];
+                    array_z[i] = array_z[j];
+                    array_z[j] = g;
+                }
+            }
+            //排序已选中的
+        }
+        foreach (GameObject g in array_y)
+        {
+            // Skips positions already taken; points is never cleared, so earlier runs also count.
+            if (!points.Exists((GameObject v) => { return v.transform.position == g.transform.position; }))
+            {
+                points.Add(g);
+            }
+        }
+        foreach (GameObject g in array_z)
+        {
+            if (!points.Exists((GameObject v) => { return v.transform.position == g.transform.position; }))
+            {
+                points.Add(g);
+            }
+        }
+        foreach (GameObject g in points)
+        {
+            // Reparenting appends in points order, the order later printed.
+            g.transform.SetParent(root0);
+        }
+    }
+}
