@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using PelvaTra.AvatarSdkSamples.Core;
-using UnityEngine.Networking;
 using LitJson;
 using System;
 using DevelopEngine;

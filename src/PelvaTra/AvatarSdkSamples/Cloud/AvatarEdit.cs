@@ -1,4 +1,3 @@
-using PelvaTra.AvatarSdkClient;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -6,7 +6,7 @@ using LitJson;
 using System.Reflection;
 using DevelopEngine;
 
-public class BodyRig1 : MonoBehaviour
+public class BodyRig : MonoBehaviour
 {
 
        Dictionary<string, Transform> boneTransfrom = new Dictionary<string, Transform>();
@@ -116,11 +116,11 @@ public class BodyRig1 : MonoBehaviour
            // component therefore throws at this point.
            if (MonoSingleton<HumanInfo>.Instance.sex == "Male")
            {
-               adjust.SetScale("RootPosition", MonoSingleton<HumanInfo>.Instance.hight / 1750);
+               adjust.SetScale("RootPosition", MonoSingleton<HumanInfo>.Instance.hight / 1750f);
            }
            else
            {
-               adjust.SetScale("RootPosition", MonoSingleton<HumanInfo>.Instance.hight / 1700);
+               adjust.SetScale("RootPosition", MonoSingleton<HumanInfo>.Instance.hight / 1700f);
            }
           
 

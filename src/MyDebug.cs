@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public static class MyDebug
+{
+    public static void Add(string title, object value)
+    {
+        Debug.Log(title + ":" + value);
+    }
+}
