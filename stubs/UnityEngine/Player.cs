@@ -70,7 +70,7 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Destroys every object, forgets the registered assets and restarts the clock.
+        /// Destroys every object, forgets the registered assets, answers and touches, and restarts the clock.
         /// </summary>
         public static void Clear()
         {
@@ -81,6 +81,7 @@ namespace UnityEngine
             clicks.Clear();
             Resources.assets.Clear();
             AndroidJavaObject.answers.Clear();
+            Input.touches = new Touch[0];
             Time.time = 0;
         }
 
