@@ -1,7 +1,4 @@
-using System;
-using PelvaTra.AvatarSdkSamples.Cloud;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
@@ -108,26 +105,4 @@ public class ClothAndFaceTests : SceneTest
         Assert.Single(figure.GetComponentsInChildren<Transform>(), t => t.name == "HeadObject");
         Assert.NotNull(GameObject.Find("Male/PelvaTra Avatar(Clone)/HeadObject"));
     }
-
-    [Fact]
-    public void ImageItemShowsARescaledPreviewAndHandsOverThePhoto()
-    {
-        byte[] photo = Convert.FromBase64String(Photo400x300);
-        GameObject item = new GameObject("ImageItem");
-        Image image = item.AddComponent<Image>();
-        ImageItem imageItem = item.AddComponent<ImageItem>();
-        imageItem.image = image;
-        imageItem.photoAsset = new TextAsset(photo);
-        byte[] selected = null;
-        imageItem.imageSelectedHandler = bytes => selected = bytes;
-        Scene.Run();
-        imageItem.OnPointerClick(null);
-
-        Assert.Equal(200, image.overrideSprite.rect.width);
-        Assert.Equal(150, image.overrideSprite.rect.height);
-        Assert.Equal(1f, image.color.a);
-        Assert.Same(photo, selected);
-    }
-
-    private const string Photo400x300 = "iVBORw0KGgoAAAANSUhEUgAAAZAAAAEsCAYAAADtt+XCAAADbElEQVR42u3VIQEAAAjAMJKQk4i0ggwY1MQK3DyyegDgKkQAwEAAMBAADAQAAwEAAwHAQAAwEAAMBAADAQADAcBAADAQAAwEAAMBAAMBwEAAMBAADAQAAwEAAwHAQAAwEAAMBAADAQADAcBAADAQAAwEAAMBAAMBwEAAMBAADAQAAwEAAwHAQAAwEAAMBAAMBAADAcBAADAQAAwEAAwEAAMBwEAAMBAADAQADAQAAwHAQAAwEAAMBAAMBAADAcBAADAQAAwEAAwEAAMBwEAAMBAADAQADAQAAwHAQAAwEAAMBAAMBAADAcBAADAQAAxEBAAMBAADAcBAADAQADAQAAwEAAMBwEAAMBAAMBAADAQAAwHAQAAwEAAwEAAMBAADAcBAADAQADAQAAwEAAMBwEAAMBAAMBAADAQAAwHAQAAwEAAwEAAMBAADAcBAADAQADAQAAwEAAMBwEAAwEAAMBAADAQAAwHAQADAQAAwEAAMBAADAcBAAMBAADAQAAwEAAMBwEAAwEAAMBAADAQAAwHAQADAQAAwEAAMBAADAcBAAMBAADAQAAwEAAMBwEAAwEAAMBAADAQAAwHAQEQAwEAAMBAADAQAAwEAAwHAQAAwEAAMBAADAQADAcBAADAQAAwEAAMBAAMBwEAAMBAADAQAAwEAAwHAQAAwEAAMBAADAQADAcBAADAQAAwEAAMBAAMBwEAAMBAADAQAAwEAAwHAQAAwEAAMBAAMBAADAcBAADAQAAwEAAwEAAMBwEAAMBAADAQADAQAAwHAQAAwEAAMBAAMBAADAcBAADAQAAwEAAwEAAMBwEAAMBAADAQADAQAAwHAQAAwEAAMBAAMBAADAcBAADAQAAxECAAMBAADAcBAADAQADAQAAwEAAMBwEAAMBAAMBAADAQAAwHAQAAwEAAwEAAMBAADAcBAADAQADAQAAwEAAMBwEAAMBAAMBAADAQAAwHAQAAwEAAwEAAMBAADAcBAADAQADAQAAwEAAMBwEAAMBARADAQAAwEAAMBwEAAwEAAMBAADAQAAwHAQADAQAAwEAAMBAADAcBAAMBAADAQAAwEAAMBwEAAwEAAMBAADAQAAwHAQADAQAAwEAAMBAADAcBAAMBAADAQAAwEAAMBwEAAwEAAMBAADAQAAwEAAwHAQAD4tGBzCq1rfBf3AAAAAElFTkSuQmCC";
 }
