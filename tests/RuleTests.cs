@@ -2,6 +2,9 @@ using DevelopEngine;
 using UnityEngine;
 using Xunit;
 
+/// <summary>
+/// The size tables and the bone rules.
+/// </summary>
 public class RuleTests : SceneTest
 {
     private static readonly string[] MaleKeys = { "胸围", "腰围", "臀围", "肩宽", "背长", "颈围", "立裆深", "臂长" };

@@ -83,13 +83,17 @@ namespace UnityEngine
                         {
                             field.SetValue(clone, mapped);
                         }
-                        else if (value is Array array && typeof(Object).IsAssignableFrom(array.GetType().GetElementType()))
+                        else if (value is IList list)
                         {
-                            Array copied = Array.CreateInstance(array.GetType().GetElementType(), array.Length);
-                            for (int i = 0; i < array.Length; i++)
+                            // Arrays and lists are copied, not shared with the original.
+                            IList copied = value is Array ? Array.CreateInstance(value.GetType().GetElementType(), list.Count) : (IList)Activator.CreateInstance(value.GetType());
+                            for (int i = 0; i < list.Count; i++)
                             {
-                                Object item = (Object)array.GetValue(i);
-                                copied.SetValue(item != null && map.TryGetValue(item, out Object m) ? m : item, i);
+                                object item = list[i] is Object element && map.TryGetValue(element, out Object m) ? m : list[i];
+                                if (value is Array)
+                                    copied[i] = item;
+                                else
+                                    copied.Add(item);
                             }
                             field.SetValue(clone, copied);
                         }
