@@ -26,7 +26,7 @@ public class ToolTests : SceneTest
     [InlineData(typeof(NewBehaviourScript))]
     public void PickersMarkOrderAndPrintVertexIndices(Type picker)
     {
-        dynamic tool = typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(picker).Invoke(new GameObject("Picker"), null);
+        dynamic tool = new GameObject("Picker").AddComponent(picker);
         tool.skin = Renderer("Body");
         tool.skin.sharedMesh = new Mesh
         {

@@ -84,7 +84,7 @@ public static class Scene
     {
         GameObject piece = new GameObject(name);
         foreach (Type component in components)
-            typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(component).Invoke(piece, null);
+            piece.AddComponent(component);
         return piece;
     }
 }

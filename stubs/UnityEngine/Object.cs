@@ -163,9 +163,11 @@ namespace UnityEngine
 
         public void SetActive(bool value) { active = value; }
 
-        public T AddComponent<T>() where T : Component
+        public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+
+        public Component AddComponent(Type componentType)
         {
-            T component = (T)Activator.CreateInstance(typeof(T), true);
+            Component component = (Component)Activator.CreateInstance(componentType, true);
             component.gameObject = this;
             components.Add(component);
             Player.Awake(component);
