@@ -9,7 +9,8 @@ public class HumanInfo : MonoSingleton<HumanInfo>
     public string UserName;
     public string userId;
     public string userSizeId;
-    public string userImageId;
+    //头像图片按用户ID存放
+    public string userImageId { get { return userId; } }
     public string avatarCode;
     public string isHavaFace;
     public string isFirstTime;

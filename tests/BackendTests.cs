@@ -9,7 +9,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The web server stand-in, started on this machine with a stored face image; http_proxy points
+/// The web server stand-in, started on this machine with user u1's face image; http_proxy points
 /// the scripts' addresses at it.
 /// </summary>
 public sealed class Backend : IDisposable
@@ -22,7 +22,7 @@ public sealed class Backend : IDisposable
     public Backend()
     {
         string images = Directory.CreateTempSubdirectory().FullName;
-        File.WriteAllBytes(Path.Combine(images, "face7.png"), Convert.FromBase64String(FacePng));
+        File.WriteAllBytes(Path.Combine(images, "u1.png"), Convert.FromBase64String(FacePng));
         TcpListener free = new TcpListener(IPAddress.Loopback, 0);
         free.Start();
         int port = ((IPEndPoint)free.LocalEndpoint).Port;
@@ -77,14 +77,13 @@ public class BackendTests : SceneTest, IClassFixture<Backend>
     {
         CreateMale();
         SkinnedMeshRenderer skin = GameObject.Find("Male/M3DMale_LOD0").GetComponent<SkinnedMeshRenderer>();
-        HumanInfo.Instance.userImageId = "face7";
         Send("SelectModel", "LoadImage");
 
         Assert.Equal(4, skin.sharedMaterials[1].mainTexture.width);
         Assert.Equal(3, skin.sharedMaterials[1].mainTexture.height);
         Assert.Same(Resources.Load("maleBodyTexture"), skin.sharedMaterials[0].mainTexture);
 
-        HumanInfo.Instance.userImageId = "nobody";
+        Send("SelectModel", "ModificationBody", MaleMessage.Replace("u1", "u9"));
         Send("SelectModel", "LoadImage");
         Assert.Null(skin.sharedMaterials[0].mainTexture);
         Assert.Null(skin.sharedMaterials[1].mainTexture);

@@ -2,7 +2,8 @@
 // --urls http://127.0.0.1:PORT --images FOLDER, and point http_proxy at it: the addresses in the
 // scripts stay as they are.
 //   GET  /UserSetting/AddUserSize?userId=...&height=...  keeps the user's last sizes and prints them
-//   POST //UserSetting/GetUserImgByUserimgID (userimgid)  the base64 of FOLDER/<userimgid>.png, or 404
+//   POST //UserSetting/GetUserImgByUserimgID (userimgid)  prints the id and whether FOLDER/<userimgid>.png
+//                                                       was found: its base64, or 404
 using System.Collections.Concurrent;
 
 WebApplicationBuilder builder = WebApplication.CreateBuilder(args);
@@ -23,7 +24,9 @@ app.Run(async context =>
     }
     else if (request.Path == "//UserSetting/GetUserImgByUserimgID" && request.HasFormContentType)
     {
-        string file = Path.Combine(images, (await request.ReadFormAsync())["userimgid"] + ".png");
+        string id = (await request.ReadFormAsync())["userimgid"].ToString();
+        string file = Path.Combine(images, id + ".png");
+        Console.WriteLine("GetUserImgByUserimgID userimgid=" + id + (File.Exists(file) ? " found" : " not found"));
         if (File.Exists(file))
             await context.Response.WriteAsync(Convert.ToBase64String(File.ReadAllBytes(file)));
         else
