@@ -26,8 +26,9 @@ app.Run(async context =>
     {
         string id = (await request.ReadFormAsync())["userimgid"].ToString();
         string file = Path.Combine(images, id + ".png");
-        Console.WriteLine("GetUserImgByUserimgID userimgid=" + id + (File.Exists(file) ? " found" : " not found"));
-        if (File.Exists(file))
+        bool found = File.Exists(file);
+        Console.WriteLine("GetUserImgByUserimgID userimgid=" + id + (found ? " found" : " not found"));
+        if (found)
             await context.Response.WriteAsync(Convert.ToBase64String(File.ReadAllBytes(file)));
         else
             context.Response.StatusCode = 404;
