@@ -12,7 +12,7 @@ public class ConfigReader : MonoSingleton<ConfigReader>
 	public Dictionary<string, List<int>> Load(string ConfigFile)
 	{
 		ConfigFile = Path.Combine(Application.streamingAssetsPath, ConfigFile);
-		if (Application.platform != RuntimePlatform.IPhonePlayer)
+		if (Application.platform != RuntimePlatform.IPhonePlayer && Application.platform != RuntimePlatform.Android)
 		{
 			ConfigFile = "file://" + ConfigFile;
 		}

@@ -115,8 +115,8 @@ public class IOSLibraryBridge
     /// <param name="_input"></param>
     public static void SendBonesJson(string _input)
     {
-        // Throws for input shorter than 50 characters, and in that case nothing is sent.
-        MyDebug.Add("发送骨骼json", _input.Substring(0,50));
+        // Only the first 50 characters are logged.
+        MyDebug.Add("发送骨骼json", _input.Substring(0, System.Math.Min(50, _input.Length)));
         u3d_SendBonesJsonString(_input);
     }
 

@@ -60,8 +60,9 @@ public class OperateDB : MonoSingleton<OperateDB>
             calculateBodyDate = FindObjectOfType<CalculateBodyDate>();
             userSize = GameObject.Find(HumanInfo.Instance.sex).GetComponent<UserSize>();
         }
-        catch (Exception)
+        catch (Exception e)
         {
+            Debug.LogException(e);
         }
     }
 
@@ -87,10 +88,10 @@ public class OperateDB : MonoSingleton<OperateDB>
             HumanInfo.Instance.cervicalvertebra = HumanInfo.Instance.shoulderHight - HumanInfo.Instance.legHight;
             userSize.SizeSelect(HumanInfo.Instance.hight, HumanInfo.Instance.weight);
 
-            HumanInfo.Instance.neck = (int)userSize.bodySize["颈围"] * 10;
+            HumanInfo.Instance.neck = (int)(userSize.bodySize["颈围"] * 10);
 
             //肩宽
-            float shoulderWide = (jsonData[3].Facewidth + jsonData[4].Facewidth + jsonData[5].Facewidth) / 3;
+            float shoulderWide = (jsonData[3].Facewidth + jsonData[4].Facewidth + jsonData[5].Facewidth) / 3f;
             HumanInfo.Instance.shoulderWide = (int)Mathf.Clamp(shoulderWide, userSize.bodySize["肩宽"] * 10 - 5, userSize.bodySize["肩宽"] * 10 + 5);
             print("肩宽：" + userSize.bodySize["肩宽"]);
 
@@ -348,7 +349,7 @@ public class OperateDB : MonoSingleton<OperateDB>
                 break;
         }
 
-        switch (cameraFrontAngle)
+        switch (cameraFlankAngle)
         {
             case 89:
                 sideAngle = 0.1243f;
@@ -578,12 +579,12 @@ public class OperateDB : MonoSingleton<OperateDB>
         for (int i = 0; i < bodydata.Count - 1; i++)
         {
             GameObject goLeft = Instantiate<GameObject>(leftObj, parentOBJ);
-            goLeft.transform.position = new Vector3(0, jsonData[i].altitude / 1000f, 0);
-            goLeft.transform.localScale = new Vector3(jsonData[i].Facewidth / 1000f, (jsonData[i].altitude - jsonData[i + 1].altitude) / 1000f, jsonData[i].Leftwidth / 1000f);
+            goLeft.transform.position = new Vector3(0, bodydata[i].altitude / 1000f, 0);
+            goLeft.transform.localScale = new Vector3(bodydata[i].Facewidth / 1000f, (bodydata[i].altitude - bodydata[i + 1].altitude) / 1000f, bodydata[i].Leftwidth / 1000f);
 
             GameObject goRight = Instantiate<GameObject>(rightObj, parentOBJ);
-            goRight.transform.position = new Vector3(0, jsonData[i].altitude / 1000f, 0);
-            goRight.transform.localScale = new Vector3(jsonData[i].Facewidth / 1000f, (jsonData[i].altitude - jsonData[i + 1].altitude) / 1000f, jsonData[i].rightwidth / 1000f);
+            goRight.transform.position = new Vector3(0, bodydata[i].altitude / 1000f, 0);
+            goRight.transform.localScale = new Vector3(bodydata[i].Facewidth / 1000f, (bodydata[i].altitude - bodydata[i + 1].altitude) / 1000f, bodydata[i].rightwidth / 1000f);
         }
 
 

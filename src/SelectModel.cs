@@ -4,6 +4,7 @@ using UnityEngine;
 using PelvaTra.AvatarSdkSamples.Core;
 using LitJson;
 using System;
+using System.Globalization;
 using DevelopEngine;
 public class SelectModel : MonoBehaviour {
     private BodyRig bodyRig;
@@ -39,20 +40,19 @@ public class SelectModel : MonoBehaviour {
             // Fields written before a failing parse stay changed, because the catch block does not
             // roll them back.
             MonoSingleton<HumanInfo>.Instance.sex = individualData[0];
-            // int.Parse and float.Parse use the current culture, so a device locale with a comma
-            // decimal separator cannot read "65.5". The comma split would also break such values
-            // apart.
+            // float.Parse reads a decimal point whatever the device locale, so "65.5" is 65.5
+            // everywhere. A decimal comma would be broken apart by the comma split.
             MonoSingleton<HumanInfo>.Instance.hight = int.Parse(individualData[1]);
-            MonoSingleton<HumanInfo>.Instance.weight = float.Parse(individualData[2]);
+            MonoSingleton<HumanInfo>.Instance.weight = float.Parse(individualData[2], CultureInfo.InvariantCulture);
             MonoSingleton<HumanInfo>.Instance.userId = individualData[3];
             MonoSingleton<HumanInfo>.Instance.userSizeId = individualData[4];
             MonoSingleton<HumanInfo>.Instance.isHavaFace = individualData[5];
-            MonoSingleton<HumanInfo>.Instance.cameraFocalAngle = float.Parse(individualData[6]);
-            MonoSingleton<HumanInfo>.Instance.cameraFrontInclineAngle = float.Parse(individualData[7]);
-            MonoSingleton<HumanInfo>.Instance.cameraFlankInclineAngle = float.Parse(individualData[8]);
-            MonoSingleton<HumanInfo>.Instance.footLineScale = float.Parse(individualData[9]);
-            MonoSingleton<HumanInfo>.Instance.headLineScale = float.Parse(individualData[10]);
-            MonoSingleton<HumanInfo>.Instance.bodyMiddleLineHight = float.Parse(individualData[11]);
+            MonoSingleton<HumanInfo>.Instance.cameraFocalAngle = float.Parse(individualData[6], CultureInfo.InvariantCulture);
+            MonoSingleton<HumanInfo>.Instance.cameraFrontInclineAngle = float.Parse(individualData[7], CultureInfo.InvariantCulture);
+            MonoSingleton<HumanInfo>.Instance.cameraFlankInclineAngle = float.Parse(individualData[8], CultureInfo.InvariantCulture);
+            MonoSingleton<HumanInfo>.Instance.footLineScale = float.Parse(individualData[9], CultureInfo.InvariantCulture);
+            MonoSingleton<HumanInfo>.Instance.headLineScale = float.Parse(individualData[10], CultureInfo.InvariantCulture);
+            MonoSingleton<HumanInfo>.Instance.bodyMiddleLineHight = float.Parse(individualData[11], CultureInfo.InvariantCulture);
             // Any sex other than "Female" gets the male default head. LoadHuman likewise adds
             // female components for anything other than "Male".
             if (MonoSingleton<HumanInfo>.Instance.sex == "Female")
@@ -103,7 +103,7 @@ public class SelectModel : MonoBehaviour {
             string[] individualData = msg.Split(',');
             MonoSingleton<HumanInfo>.Instance.sex = individualData[0];
             MonoSingleton<HumanInfo>.Instance.hight = int.Parse(individualData[1]);
-            MonoSingleton<HumanInfo>.Instance.weight = float.Parse(individualData[2]);
+            MonoSingleton<HumanInfo>.Instance.weight = float.Parse(individualData[2], CultureInfo.InvariantCulture);
             MonoSingleton<HumanInfo>.Instance.userId = individualData[3];
             MonoSingleton<HumanInfo>.Instance.userSizeId = individualData[4];
             // Only the literal "true" rebuilds the body. Any other value leaves the current model
@@ -140,7 +140,7 @@ public class SelectModel : MonoBehaviour {
             MonoSingleton<HumanInfo>.Instance.userSizeId = individualData[3];
             MonoSingleton<HumanInfo>.Instance.isFirstTime = individualData[4];
             MonoSingleton<HumanInfo>.Instance.hight = int.Parse(individualData[5]);
-            MonoSingleton<HumanInfo>.Instance.weight = float.Parse(individualData[6]);
+            MonoSingleton<HumanInfo>.Instance.weight = float.Parse(individualData[6], CultureInfo.InvariantCulture);
             // An empty or "0" avatar code falls back to the default head for the given sex. Any
             // other value is used as the avatar code.
             if (string.IsNullOrEmpty(individualData[7]) || individualData[7] == "0")
@@ -256,17 +256,17 @@ public class SelectModel : MonoBehaviour {
             string[] individualData = msg.Split(',');
             MonoSingleton<HumanInfo>.Instance.sex = individualData[0];
             MonoSingleton<HumanInfo>.Instance.hight = int.Parse(individualData[1]);
-            MonoSingleton<HumanInfo>.Instance.weight = float.Parse(individualData[2]);
+            MonoSingleton<HumanInfo>.Instance.weight = float.Parse(individualData[2], CultureInfo.InvariantCulture);
             MonoSingleton<HumanInfo>.Instance.userId = individualData[3];
             
             MonoSingleton<HumanInfo>.Instance.userSizeId = individualData[4];
             MonoSingleton<HumanInfo>.Instance.isHavaFace = individualData[5];
-            MonoSingleton<HumanInfo>.Instance.cameraFocalAngle = float.Parse(individualData[6]);
-            MonoSingleton<HumanInfo>.Instance.cameraFrontInclineAngle = float.Parse(individualData[7]);
-            MonoSingleton<HumanInfo>.Instance.cameraFlankInclineAngle = float.Parse(individualData[8]);
-            MonoSingleton<HumanInfo>.Instance.footLineScale = float.Parse(individualData[9]);
-            MonoSingleton<HumanInfo>.Instance.headLineScale = float.Parse(individualData[10]);
-            MonoSingleton<HumanInfo>.Instance.bodyMiddleLineHight = float.Parse(individualData[11]);
+            MonoSingleton<HumanInfo>.Instance.cameraFocalAngle = float.Parse(individualData[6], CultureInfo.InvariantCulture);
+            MonoSingleton<HumanInfo>.Instance.cameraFrontInclineAngle = float.Parse(individualData[7], CultureInfo.InvariantCulture);
+            MonoSingleton<HumanInfo>.Instance.cameraFlankInclineAngle = float.Parse(individualData[8], CultureInfo.InvariantCulture);
+            MonoSingleton<HumanInfo>.Instance.footLineScale = float.Parse(individualData[9], CultureInfo.InvariantCulture);
+            MonoSingleton<HumanInfo>.Instance.headLineScale = float.Parse(individualData[10], CultureInfo.InvariantCulture);
+            MonoSingleton<HumanInfo>.Instance.bodyMiddleLineHight = float.Parse(individualData[11], CultureInfo.InvariantCulture);
         }
         catch (Exception)
         {

@@ -63,12 +63,13 @@ public class SelectPoint : MonoBehaviour
         {
             List<GameObject> list = new List<GameObject>();
             Transform[] list0 = root.GetComponentsInChildren<Transform>();
-            // Entry 0 is root itself; with no marks, sortVertex fails on list[0].
+            // Entry 0 is root itself; with no marks there is nothing to sort.
             for (int i = 1; i < list0.Length; i++)
             {
                 list.Add(list0[i].gameObject);
             }
-            sortVertex(list);
+            if (list.Count > 0)
+                sortVertex(list);
         }
         if (GUILayout.Button("打印索引"))
         {

@@ -65,8 +65,8 @@ public class TestInput : MonoBehaviour
                 lastDist = curDist;
             }
         }
-        //手指不在屏幕上时候  重置对比距离
-        if (Input.touchCount == 0)
+        //少于两指时  重置对比距离
+        if (Input.touchCount < 2)
         {
             t = 0;
         }

@@ -27,6 +27,10 @@ public class OtherTests : SceneTest
         Assert.Equal(new[] { "walk", "run" }, config.Keys);
         Assert.Equal(new[] { 1, 2, 3, 4 }, config["walk"]);
         Assert.Equal(new[] { 5 }, config["run"]);
+
+        // On Android the streaming assets path already carries its scheme.
+        Application.streamingAssetsPath = "file://" + Application.streamingAssetsPath;
+        Assert.Equal(new[] { 5 }, ConfigReader.Instance.Load("AI.txt")["run"]);
     }
 
     [Fact]

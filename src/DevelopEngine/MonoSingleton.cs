@@ -12,14 +12,17 @@ namespace DevelopEngine
         // 对象实例
         private static T instance;
 
+        // Set when the application quits, so that no new instance is made during shutdown.
+        private static bool applicationIsQuitting;
+
         // 对象属性
         public static T Instance
         {
             get
             {
                 // Unity's == treats a destroyed object as null, so a destroyed instance is
-                // searched for again or recreated.
-                if (instance == null)
+                // searched for again or recreated, except while the application quits.
+                if (instance == null && !applicationIsQuitting)
                 {
                     // 从场景中获取
                     instance = FindObjectOfType(typeof(T)) as T;
@@ -41,6 +44,7 @@ namespace DevelopEngine
         // OnDestroy后，GameObject不是立刻销毁的，这时访问该单例会返回一个空对象。所以加标志解决这个问题
         private void OnApplicationQuit()
         {
+            applicationIsQuitting = true;
             //判断单例类是否为空
             if (instance != null)
             {
