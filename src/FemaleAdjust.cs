@@ -35,8 +35,8 @@ public class FemaleAdjust:Adjust
                 //设置hip
                 if (this.BMI <= 18.5)
                 {
-                    max = 0.95f;
-                    min = 1.05f;
+                    max = 1.05f;
+                    min = 0.95f;
                 }
                 else if (this.BMI > 18.5 && this.BMI <= 23)
                 {
@@ -48,7 +48,7 @@ public class FemaleAdjust:Adjust
                     max = 1.2f;
                     min = 1.15f;
                 }
-                else if (this.BMI > 24.9 && this.BMI <= 29.9)
+                else if (this.BMI > 24.9 && this.BMI <= 30)
                 {
                     max = 1.3f;
                     min = 1.2f;
@@ -91,8 +91,8 @@ public class FemaleAdjust:Adjust
                 //设置abdomenLower
                 if (this.BMI <= 18.5)
                 {
-                    max = 0.95f;
-                    min = 1.05f;
+                    max = 1.05f;
+                    min = 0.95f;
                 }
                 else if (this.BMI > 18.5 && this.BMI <= 23)
                 {
@@ -104,7 +104,7 @@ public class FemaleAdjust:Adjust
                     max = 1.25f;
                     min = 1.1f;
                 }
-                else if (this.BMI > 24.9 && this.BMI <= 29.9)
+                else if (this.BMI > 24.9 && this.BMI <= 30)
                 {
                     max = 1.35f;
                     min = 1.2f;
@@ -169,7 +169,7 @@ public class FemaleAdjust:Adjust
                     max = 1.1F + ((this.BMI - 23F) * (1.15F - 1.1F) / (24.9F - 23F));
                     min = 1.1f;
                 }
-                else if(this.BMI>24.9&&this.BMI<=29.9)
+                else if(this.BMI>24.9&&this.BMI<=30)
                 {
                     max = 1.15F + ((this.BMI - 24.9F) * (1.25F - 1.15F) / 5F);
                     min = 1.15f;
@@ -232,15 +232,15 @@ public class FemaleAdjust:Adjust
                     max = 1.2F+((this.BMI-23F)*(1.25F-1.2F)/(24.9f-23f));
                     min = 1.2f;
                 }
-                else if(this.BMI>24.9&&this.BMI<=29.9)
+                else if(this.BMI>24.9&&this.BMI<=30)
                 {
                     max = 1.25F+((this.BMI-24.9F)*(1.35F-1.25F)/5);
                     min = 1.25f;
                 }
                 else if(this.BMI>30&&this.BMI<=40)
                 {
-                    // At BMI 30, max starts at 1.55, which is a jump up from the 1.35 that the
-                    // 24.9 to 29.9 band reaches at 29.9.
+                    // Above BMI 30, max starts at 1.55, which is a jump up from the 1.35 that the
+                    // band below reaches at 30.
                     max = 1.55F+((this.BMI-30F)*(1.7F-1.55F)/10);
                     min = 1.55f;
                 }
@@ -250,8 +250,9 @@ public class FemaleAdjust:Adjust
                     min = 1.7f;
                 }
 
-                // Depth (z) is capped at 1.2 instead of max, so only width follows the BMI band.
-                base.boneTransfrom["chest"].localScale = new Vector3(Mathf.Clamp(scale, min, max), 1f, Mathf.Clamp(scale, min, 1.2f));
+                // Depth (z) is capped at 1.2 instead of max, so only width follows the BMI band; a
+                // min above 1.2 gives way to the cap.
+                base.boneTransfrom["chest"].localScale = new Vector3(Mathf.Clamp(scale, min, max), 1f, Mathf.Clamp(scale, System.Math.Min(min, 1.2f), 1.2f));
                 count++;
                 if (count <= 2)
                 {
@@ -286,7 +287,7 @@ public class FemaleAdjust:Adjust
                     max = 1.25F+((this.BMI-23F)*(1.3F-1.25F)/(24.9F-23F));
                     min = 1.25f;
                 }
-                else if(this.BMI>24.9&&this.BMI<=29.9)
+                else if(this.BMI>24.9&&this.BMI<=30)
                 {
                     max = 1.3F + ((this.BMI - 24.9F) * (1.45F - 1.3F) / 5);
                     min = 1.3f;
@@ -353,7 +354,7 @@ public class FemaleAdjust:Adjust
                     max = 1 + ((this.BMI - 23F) * (1.1F - 1F)/10F);
                     min = 1f;
                 }
-                else if(this.BMI>24.9&&this.BMI<=29.9)
+                else if(this.BMI>24.9&&this.BMI<=30)
                 {
                     max = 1 + ((this.BMI - 24.9F) * (1.1F - 1F)/10F);
                     min = 1f;
@@ -436,6 +437,10 @@ public class FemaleAdjust:Adjust
             case "head":
                 //设置head
                 base.boneTransfrom["head"].localScale = new Vector3( 1,Mathf.Clamp(scale, 0.9f, 1.25f), 1);
+                if (scale < 0.9f || scale > 1.25f)
+                    finish = true;
+                else
+                    finish = false;
                 break;
 
             case "face":
@@ -540,9 +545,7 @@ public class FemaleAdjust:Adjust
             case "abdomenLower":
                 //设置底腹部的大小
                 base.boneTransfrom[ts].localScale = new Vector3(Mathf.Clamp(scale, 0.9f, 1.5f), 1f, Mathf.Clamp(scale, 0.9f, 1.5f));
-                // The finish test uses 1.3 while the clamp allows up to 1.5, so scales between 1.3
-                // and 1.5 are applied but still report finish.
-                if (scale <= 0.9 || scale > 1.3)
+                if (scale < 0.9 || scale > 1.5)
                     finish = true;
                 else
                     finish = false;
@@ -571,7 +574,7 @@ public class FemaleAdjust:Adjust
             case "waist":
                 //设置腰部的大小
                 base.boneTransfrom[ts].localScale = new Vector3(Mathf.Clamp(scale, 0.95f, 1.25f), 1f, Mathf.Clamp(scale, 0.95f, 1.35f));
-                if (scale < 0.9 || scale > 1.35)
+                if (scale < 0.95 || scale > 1.35)
                     finish = true;
                 else
                     finish = false;

@@ -502,9 +502,9 @@ public class FemaleSize : UserSize {
 			}
 
 			if (bodySize.ContainsKey("肩宽")) { 
-				bodySize["肩宽"] = (float)(42.1 + -0.79999924f * h * 0.5f);
+				bodySize["肩宽"] = (float)(42.1 + 0.79999924f * h * 0.5f);
 			} else {
-				bodySize.Add("肩宽", (float)(42.1 + -0.79999924f * h * 0.5f));
+				bodySize.Add("肩宽", (float)(42.1 + 0.79999924f * h * 0.5f));
 			}
 
 			if (bodySize.ContainsKey("颈围")) { 

@@ -42,8 +42,7 @@ public class MaleAdjust : Adjust
                 finish = true;
                 break;
             case "hip":
-                // The bands are 18.5, 23, 24.9, 29.9, 30 and 40. A BMI strictly between 29.9 and
-                // 30 matches no branch, so min and max keep the values from the previous call.
+                // The bands end at 18.5, 23, 24.9, 30 and 40.
                 if (BMI <= 18.5)
                 {
                     // This interpolated value is overwritten on the next line, so underweight hip
@@ -64,7 +63,7 @@ public class MaleAdjust : Adjust
                     max = 0.9f + (BMI - 23.0f) * (0.95f - 0.9f) / (24.9f - 23.0f);
                     min = 0.9f;
                 }
-                else if (BMI > 24.9f && BMI <= 29.9f)
+                else if (BMI > 24.9f && BMI <= 30.0f)
                 {
                     max = 0.95f + (BMI - 24.9f) * (1.05f - 0.95f) / (29.9f - 24.9f);
                     min = 0.95f;
@@ -96,8 +95,7 @@ public class MaleAdjust : Adjust
                 break;
             case "abdomenLower":
 
-                // These are fixed steps per BMI band with no interpolation. The 29.9–30 gap still
-                // leaves the previous min and max in place.
+                // These are fixed steps per BMI band with no interpolation.
                 if (BMI <= 18.5)
                 {
                     max = 0.9f;
@@ -113,7 +111,7 @@ public class MaleAdjust : Adjust
                     max = 0.98f;
                     min = 0.95f;
                 }
-                else if (BMI > 24.9f && BMI <= 29.9f)
+                else if (BMI > 24.9f && BMI <= 30.0f)
                 {
                     max = 1.1f;
                     min = 0.98f;
@@ -152,7 +150,7 @@ public class MaleAdjust : Adjust
                     max = 0.95f + (BMI - 23.0f) * (1f - 0.95f) / (24.9f - 23.0f);
                     min = 0.95f;
                 }
-                else if (BMI > 24.9f && BMI <= 29.9f)
+                else if (BMI > 24.9f && BMI <= 30.0f)
                 {
                     max = 0.95f + (BMI - 24.9f) * (1.05f - 0.95f) / (29.9f - 24.9f);
                     min = 0.95f;
@@ -196,14 +194,13 @@ public class MaleAdjust : Adjust
                 boneTransfrom["rPectoral"].localScale = new Vector3(Mathf.Clamp(scale, 0.9f, 1.1f),
                     Mathf.Clamp(scale, 0.9f, 1.1f),
                     Mathf.Clamp(scale, 0.9f, 1.1f));
-                // Both pectorals are clamped to 0.9–1.1, but the reported result uses min and max
-                // left over from the last BMI-banded bone.
+                // Both pectorals are clamped to 0.9–1.1, and the reported result uses that range.
                 count += 1;
                 if (count <= 2)
                 {
                     finish = false;
                 }
-                else if (scale < min || scale > max)
+                else if (scale < 0.9f || scale > 1.1f)
                 {
                     finish = true;
                     count = 0;
@@ -233,7 +230,7 @@ public class MaleAdjust : Adjust
                     max = 0.9f + (BMI - 23.0f) * (0.95f - 0.9f) / (24.9f - 23.0f);
                     min = 0.9f;
                 }
-                else if (BMI > 24.9f && BMI <= 29.9f)
+                else if (BMI > 24.9f && BMI <= 30.0f)
                 {
                     max = 0.95f + (BMI - 24.9f) * (1.05f - 0.95f) / (29.9f - 24.9f);
                     min = 0.95f;
@@ -282,7 +279,7 @@ public class MaleAdjust : Adjust
                     max = 1.05f + (BMI - 23.0f) * (1.15f - 1.05f) / (24.9f - 23.0f);
                     min = 1.05f;
                 }
-                else if (BMI > 24.9f && BMI <= 29.9f)
+                else if (BMI > 24.9f && BMI <= 30.0f)
                 {
                     max = 1.15f + (BMI - 24.9f) * (1.2f - 1.15f) / (29.9f - 24.9f);
                     min = 1.15f;
@@ -294,10 +291,8 @@ public class MaleAdjust : Adjust
                 }
                 else if (BMI > 40.0f)
                 {
-                    // In this band min is 1.3 while max starts at 1.2. max does not reach min
-                    // until BMI 46.67, and below that the clamp returns max.
                     max = 1.2f + (BMI - 40.0f) * (1.35f - 1.2f) / (50.0f - 40.0f);
-                    min = 1.3f;
+                    min = 1.2f;
                 }
                 boneTransfrom[ts].localScale = new Vector3(Mathf.Clamp(scale, min, max), 1,
                     Mathf.Clamp(scale, min, max));
@@ -412,10 +407,9 @@ public class MaleAdjust : Adjust
 
                 if (BMI <= 18.5)
                 {
-                    // Underweight max falls from 0.9 toward 0.85 while min is 0.9, so max is never
-                    // above min here.
+                    // Underweight max falls from 0.9 toward 0.85, the band's min.
                     max = 0.9f - (18.5f - BMI) * (0.9f - 0.85f) / (18.5f - 15.0f);
-                    min = 0.9f;
+                    min = 0.85f;
                 }
                 else if (BMI > 18.5 && BMI <= 23.0f)
                 {
@@ -463,9 +457,16 @@ public class MaleAdjust : Adjust
                 }
                 break;
             case "head":
-                // Only y is scaled. This case never updates finish, so the value from the previous
-                // call is returned.
+                // Only y is scaled.
                 boneTransfrom["head"].localScale = new Vector3(1, Mathf.Clamp(scale, 0.9f, 1.1f), 1);
+                if (scale < 0.9f || scale > 1.1f)
+                {
+                    finish = true;
+                }
+                else
+                {
+                    finish = false;
+                }
 
                 break;
             case "face":
@@ -611,11 +612,9 @@ public class MaleAdjust : Adjust
 
                 break;
             case "waist":
-                // The clamp lower limit is 0.95, but a value is reported out of range only below
-                // 0.9. A value from 0.9 to 0.95 is clamped silently.
                 boneTransfrom[ts].localScale = new Vector3(Mathf.Clamp(scale, 0.95f, 1.35f), 1,
                     Mathf.Clamp(scale, 0.95f, 1.35f));
-                if (scale < 0.9f || scale > 1.35f)
+                if (scale < 0.95f || scale > 1.35f)
                 {
                     finish = true;
                 }

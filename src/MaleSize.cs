@@ -435,11 +435,11 @@ public class MaleSize : UserSize
 
             if (bodySize.ContainsKey("肩宽"))
             {
-                bodySize["肩宽"] = (float)(16.6 + (30.899999618530273 * weightScale) * 0.5);
+                bodySize["肩宽"] = (float)(46.6 + (0.9000015f * weightScale) * 0.5);
             }
             else
             {
-                bodySize.Add("肩宽", (float)(16.6 + (30.899999618530273 * weightScale) * 0.5));
+                bodySize.Add("肩宽", (float)(46.6 + (0.9000015f * weightScale) * 0.5));
             }
 
             if (bodySize.ContainsKey("背长"))
@@ -492,7 +492,7 @@ public class MaleSize : UserSize
         float weightScale = 0.5f;
         if (hight <= 1670f)
         {
-            if (weight <= 68f)
+            if (weight >= 51f && weight <= 68f)
             {
                 weightScale = (weight - 51f) / (68f - 51f);
             }
@@ -571,9 +571,8 @@ public class MaleSize : UserSize
         }
         else if (hight >= 1820f)
         {
-            // This band has no upper reference: every weight from 64 up stays linear, e.g. 95
-            // gives (95-64)/21 ≈ 1.48.
-            if (weight >= 64f)
+            // Above 85 each unit of weight adds 0.5, e.g. 95 gives 1 + 10*0.5 = 6.
+            if (weight >= 64f && weight <= 85f)
             {
                 weightScale = (weight - 64f) / (85f - 64f);
             }

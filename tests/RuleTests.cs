@@ -36,16 +36,14 @@ public class RuleTests : SceneTest
 
     // Each weight sits inside its band's reference range except where noted.
     [Theory]
-    // 34 is below the band's 51, but the first test (weight <= 68) catches it, so the scale stays
-    // on the line: (34 - 51) / 17 = -1.
-    [InlineData(1600, 34f, new[] { 84.5f, 70.5f, 86.5f, 42.25f, 38f, 36f, 23f, 56f })]
+    // 34 is below the band's 51, so each unit moves the scale by 0.5: (34 - 51) * 0.5 = -8.5.
+    [InlineData(1600, 34f, new[] { 75f, 59.25f, 78f, 40.375f, 38f, 36f, 23f, 56f })]
     [InlineData(1700, 62.5f, new[] { 90.75f, 76.75f, 92.75f, 43.325f, 44f, 38f, 24.5f, 57.7f })]
     [InlineData(1750, 66.5f, new[] { 94.75f, 78.75f, 97f, 44.45f, 42f, 40f, 26.5f, 59f })]
     [InlineData(1750, 79f, new[] { 98.25f, 81.5f, 103.25f, 45.7f, 42f, 41f, 28f, 59f })]
     [InlineData(1800, 70.5f, new[] { 100.5f, 84.75f, 105.5f, 46.2f, 43f, 40f, 28.5f, 60.5f })]
-    // The top band has no upper reference: 106 gives (106 - 64) / 21 = 2, and shoulder is
-    // 16.6 + 30.9 * 2 * 0.5.
-    [InlineData(1850, 106f, new[] { 104f, 91f, 111f, 47.5f, 43f, 42f, 30f, 60.5f })]
+    // Above the top band's 85, 95 gives 1 + 10 * 0.5 = 6, and shoulder is 46.6 + 0.9 * 6 * 0.5.
+    [InlineData(1850, 95f, new[] { 108f, 95f, 117f, 49.3f, 43f, 42f, 30f, 60.5f })]
     public void MaleSizeBandFillsAllEightMeasures(int hight, float weight, float[] expected)
     {
         UserSize size = Size("Male");
@@ -63,8 +61,8 @@ public class RuleTests : SceneTest
     [InlineData(1600, 58.45f, 20, new[] { 82.75f, 68.75f, 88.75f, 38.8f, 33.5f, 51f })]
     [InlineData(1650, 59.5f, 20, new[] { 86.25f, 72.75f, 92.5f, 39.7f, 34.5f, 52f })]
     [InlineData(1650, 70f, 11, new[] { 87.5f, 77f, 95.25f, 40.6f, 35f, 52f })]
-    // Shoulder shrinks with weight in this band: 42.1 - 0.8 * 0.5 * 0.5.
-    [InlineData(1700, 62.5f, 12, new[] { 90.75f, 78.75f, 97.75f, 41.9f, 36f, 53.5f })]
+    // Shoulder grows with weight here as in every band: 42.1 + 0.8 * 0.5 * 0.5.
+    [InlineData(1700, 62.5f, 12, new[] { 90.75f, 78.75f, 97.75f, 42.3f, 36f, 53.5f })]
     [InlineData(1750, 67f, 12, new[] { 94.75f, 82.75f, 101.5f, 42.3f, 37f, 54.5f })]
     public void FemaleSizeBandFillsItsMeasures(int hight, float weight, int count, float[] expected)
     {
@@ -137,35 +135,34 @@ public class RuleTests : SceneTest
         Assert.Equal(1f, size.bodySize["胸围"]);
     }
 
-    // A hip request of 5 lands on max. BMI 29.95 falls in the gap between 29.9 and 30, so a
-    // fresh figure keeps min = max = 0 and the hip collapses to 0.
+    // A request of 5 lands on max. BMI 29.95 belongs to the band that ends at 30.
     [Theory]
     // BMI 16: the interpolated max is overwritten, leaving 0.85.
     [InlineData("Male", 64f, 0.8f, 0.85f, 0.85f)]
     [InlineData("Male", 83f, 0.85f, 0.875f, 0.875f)]
     [InlineData("Male", 96f, 0.9f, 0.926316f, 0.926316f)]
     [InlineData("Male", 109.6f, 0.95f, 1f, 1f)]
-    [InlineData("Male", 119.8f, 0f, 0f, 0f)]
+    [InlineData("Male", 119.8f, 0.95f, 1.051f, 1.051f)]
     [InlineData("Male", 140f, 1.05f, 1.125f, 1.125f)]
     [InlineData("Male", 240f, 1.2f, 1.6f, 1.6f)]
-    // BMI 16: min is above max, and the clamp returns max.
-    [InlineData("Female", 64f, 1.05f, 0.95f, 0.95f)]
+    [InlineData("Female", 64f, 0.95f, 1.05f, 1.05f)]
+    [InlineData("Female", 64f, 0.95f, 1.05f, 1.05f, "abdomenLower")]
     [InlineData("Female", 83f, 1.05f, 1.15f, 1.15f)]
     [InlineData("Female", 96f, 1.15f, 1.2f, 1.2f)]
     [InlineData("Female", 109.6f, 1.2f, 1.3f, 1.3f)]
-    [InlineData("Female", 119.8f, 0f, 0f, 0f)]
+    [InlineData("Female", 119.8f, 1.2f, 1.3f, 1.3f)]
     [InlineData("Female", 140f, 1.3f, 1.4f, 1.4f)]
     [InlineData("Female", 240f, 1.4f, 1.5f, 1.5f)]
-    public void HipRangeFollowsBmiBand(string sex, float weight, float min, float max, float width)
+    public void HipAndBellyRangesFollowBmiBand(string sex, float weight, float min, float max, float width, string bone = "hip")
     {
         Adjust adjust = Fit(sex, weight);
-        adjust.SetScale("hip", 5f);
+        adjust.SetScale(bone, 5f);
 
         Assert.Equal(weight / 4, adjust.BMI, 4);
         Assert.Equal(min, adjust.min, 4);
         Assert.Equal(max, adjust.max, 4);
-        AssertScale(adjust.boneTransfrom["hip"], width, 1f, width);
-        Assert.Equal(5f, adjust.boneScale["hip"]);
+        AssertScale(adjust.boneTransfrom[bone], width, 1f, width);
+        Assert.Equal(5f, adjust.boneScale[bone]);
     }
 
     // BMI 20.75, where the waist range is 0.95 to 1 for men and 1.15 to 1.2 for women.
@@ -212,11 +209,11 @@ public class RuleTests : SceneTest
     // reports true.
     [Theory]
     [InlineData("Male", "hip", "hip", 1.5f, 1.2f, 1f, 1.2f, true)]
-    // Clamped to 0.95 but reported only below 0.9.
-    [InlineData("Male", "waist", "waist", 0.92f, 0.95f, 1f, 0.95f, false)]
+    // Clamped to 0.95, and so reported.
+    [InlineData("Male", "waist", "waist", 0.92f, 0.95f, 1f, 0.95f, true)]
     [InlineData("Male", "rThighBend", "lThighBend", 1.12f, 1.1f, 1f, 1.12f, false)]
-    // Applied up to 1.5 but reported above 1.3.
-    [InlineData("Female", "abdomenLower", "abdomenLower", 1.4f, 1.4f, 1f, 1.4f, true)]
+    // Applied up to 1.5, and reported only above it.
+    [InlineData("Female", "abdomenLower", "abdomenLower", 1.4f, 1.4f, 1f, 1.4f, false)]
     [InlineData("Female", "waist", "waist", 1.3f, 1.25f, 1f, 1.3f, false)]
     [InlineData("Female", "rPectoral", "lPectoral", 0.7f, 0.75f, 0.75f, 0.75f, true)]
     public void SetBoneScaleUsesFixedRanges(string sex, string bone, string read, float scale, float x, float y, float z, bool finish)
