@@ -24,8 +24,8 @@ public class CalculateBodyDate : MonoBehaviour
         skin.BakeMesh(mesh);
         Vector3[] vertices = mesh.vertices;
         bool male = MonoSingleton<HumanInfo>.Instance.sex == "Male";
-        object bodyPoint = male ? (object)new MaleBodyPoint() : new FemaleBodyPoint();
-        object controlPoint = male ? (object)new MaleControlPoint() : new FemaleControlPoint();
+        object bodyPoint = male ? new MaleBodyPoint() : new FemaleBodyPoint();
+        object controlPoint = male ? new MaleControlPoint() : new FemaleControlPoint();
 
         //围度: the closed loop through the ring's vertices
         foreach (FieldInfo item in bodyPoint.GetType().GetFields())

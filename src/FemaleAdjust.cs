@@ -15,7 +15,7 @@ public class FemaleAdjust:Adjust
     public override bool SetScale( string ts, float scale)
     {
         //总的来说缩放前先做成判断，若脂肪低的人，不可再瘦，脂肪高不可变胖
-        this.BMI = (float)(MonoSingleton<HumanInfo>.Instance.weight / System.Math.Pow((((float)MonoSingleton<HumanInfo>.Instance.hight) / 1000d), 2));
+        this.BMI = (float)(MonoSingleton<HumanInfo>.Instance.weight / System.Math.Pow(MonoSingleton<HumanInfo>.Instance.hight / 1000d, 2));
         // The requested scale is recorded before any clamping, so boneScale keeps the raw value
         // even when the bone is clamped.
         if (base.boneScale.ContainsKey(ts))

@@ -711,7 +711,7 @@ public class FemaleSize : UserSize {
 			// For heights of 1780 and above, the result is never clamped at the top: weight 87
 			// gives 1.5. Any weight below 57 gives exactly 0 instead of a negative value.
 			if (weight >= 57) {
-				scale = (float)(weight - 57) / (77 - 57);
+				scale = (weight - 57) / (77 - 57);
 			} else if (weight <= 57){									// 0
 				scale = 0;
 			} else {

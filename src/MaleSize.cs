@@ -24,29 +24,29 @@ public class MaleSize : UserSize
             {
                 // Only chest, waist and hip are clamped. Shoulder below has no bounds and follows
                 // weightScale directly.
-                bodySize["胸围"] = Mathf.Clamp(86 + ((3 * weightScale) * 0.5f), (float)75, (float)100);
+                bodySize["胸围"] = Mathf.Clamp(86 + ((3 * weightScale) * 0.5f), 75f, 100f);
             }
             else
             {
-                bodySize.Add("胸围", Mathf.Clamp(86 + ((3 * weightScale) * 0.5f), (float)75, (float)100));
+                bodySize.Add("胸围", Mathf.Clamp(86 + ((3 * weightScale) * 0.5f), 75f, 100f));
             }
 
             if (bodySize.ContainsKey("腰围"))
             {
-                bodySize["腰围"] = Mathf.Clamp(72 + ((3 * weightScale) * 0.5f), (float)52, (float)95);
+                bodySize["腰围"] = Mathf.Clamp(72 + ((3 * weightScale) * 0.5f), 52f, 95f);
             }
             else
             {
-                bodySize.Add("腰围", Mathf.Clamp(72 + ((3 * weightScale) * 0.5f), (float)52, (float)95));
+                bodySize.Add("腰围", Mathf.Clamp(72 + ((3 * weightScale) * 0.5f), 52f, 95f));
             }
 
             if (bodySize.ContainsKey("臀围"))
             {
-                bodySize["臀围"] = Mathf.Clamp(88 + (3 * weightScale) * 0.5f, (float)78, (float)101);
+                bodySize["臀围"] = Mathf.Clamp(88 + (3 * weightScale) * 0.5f, 78f, 101f);
             }
             else
             {
-                bodySize.Add("臀围", Mathf.Clamp(88 + (3 * weightScale) * 0.5f, (float)78, (float)101));
+                bodySize.Add("臀围", Mathf.Clamp(88 + (3 * weightScale) * 0.5f, 78f, 101f));
             }
 
             if (bodySize.ContainsKey("肩宽"))
@@ -61,38 +61,38 @@ public class MaleSize : UserSize
             // Back length, neck, rise and arm depend only on the band, never on weight.
             if (bodySize.ContainsKey("背长"))
             {
-                bodySize["背长"] = (float)(38);
+                bodySize["背长"] = 38f;
             }
             else
             {
-                bodySize.Add("背长", (float)(38));
+                bodySize.Add("背长", 38f);
             }
 
             if (bodySize.ContainsKey("颈围"))
             {
-                bodySize["颈围"] = (float)(36);
+                bodySize["颈围"] = 36f;
             }
             else
             {
-                bodySize.Add("颈围", (float)(36));
+                bodySize.Add("颈围", 36f);
             }
 
             if (bodySize.ContainsKey("立裆深"))
             {
-                bodySize["立裆深"] = (float)23;
+                bodySize["立裆深"] = 23f;
             }
             else
             {
-                bodySize.Add("立裆深", (float)(23));
+                bodySize.Add("立裆深", 23f);
             }
 
             if (bodySize.ContainsKey("臂长"))
             {
-                bodySize["臂长"] = (float)(56);
+                bodySize["臂长"] = 56f;
             }
             else
             {
-                bodySize.Add("臂长", (float)(56));
+                bodySize.Add("臂长", 56f);
             }
         }
         else if (hight >= 1680 && hight <= 1720)
@@ -102,29 +102,29 @@ public class MaleSize : UserSize
             float weightScale = WeightScale(hight, weight);
             if (bodySize.ContainsKey("胸围"))
             {
-                bodySize["胸围"] = Mathf.Clamp(90 + (3f * weightScale) * 0.5f, (float)79, (float)101);
+                bodySize["胸围"] = Mathf.Clamp(90 + (3f * weightScale) * 0.5f, 79f, 101f);
             }
             else
             {
-                bodySize.Add("胸围", Mathf.Clamp(90 + (3f * weightScale) * 0.5f, (float)79, (float)101));
+                bodySize.Add("胸围", Mathf.Clamp(90 + (3f * weightScale) * 0.5f, 79f, 101f));
             }
 
             if (bodySize.ContainsKey("腰围"))
             {
-                bodySize["腰围"] = Mathf.Clamp(76 + (3f * weightScale) * 0.5f, (float)56, (float)99);
+                bodySize["腰围"] = Mathf.Clamp(76 + (3f * weightScale) * 0.5f, 56f, 99f);
             }
             else
             {
-                bodySize.Add("腰围", Mathf.Clamp(76 + (3f * weightScale) * 0.5f, (float)56, (float)99));
+                bodySize.Add("腰围", Mathf.Clamp(76 + (3f * weightScale) * 0.5f, 56f, 99f));
             }
 
             if (bodySize.ContainsKey("臀围"))
             {
-                bodySize["臀围"] = Mathf.Clamp(92 + (3f * weightScale) * 0.5f, (float)81, (float)106);
+                bodySize["臀围"] = Mathf.Clamp(92 + (3f * weightScale) * 0.5f, 81f, 106f);
             }
             else
             {
-                bodySize.Add("臀围", Mathf.Clamp(92 + (3f * weightScale) * 0.5f, (float)81, (float)106));
+                bodySize.Add("臀围", Mathf.Clamp(92 + (3f * weightScale) * 0.5f, 81f, 106f));
             }
 
             if (bodySize.ContainsKey("肩宽"))
@@ -138,20 +138,20 @@ public class MaleSize : UserSize
 
             if (bodySize.ContainsKey("背长"))
             {
-                bodySize["背长"] = (float)(44);
+                bodySize["背长"] = 44f;
             }
             else
             {
-                bodySize.Add("背长", (float)(44));
+                bodySize.Add("背长", 44f);
             }
 
             if (bodySize.ContainsKey("颈围"))
             {
-                bodySize["颈围"] = (float)(38);
+                bodySize["颈围"] = 38f;
             }
             else
             {
-                bodySize.Add("颈围", (float)(38));
+                bodySize.Add("颈围", 38f);
             }
 
             if (bodySize.ContainsKey("立裆深"))
@@ -160,7 +160,7 @@ public class MaleSize : UserSize
             }
             else
             {
-                bodySize.Add("立裆深", (float)24.5);
+                bodySize.Add("立裆深", 24.5f);
             }
 
             if (bodySize.ContainsKey("臂长"))
@@ -179,29 +179,29 @@ public class MaleSize : UserSize
             float weightScale = WeightScale(hight, weight);
             if (bodySize.ContainsKey("胸围"))
             {
-                bodySize["胸围"] = Mathf.Clamp(94 + (3f * weightScale) * 0.5f, (float)83, (float)108);
+                bodySize["胸围"] = Mathf.Clamp(94 + (3f * weightScale) * 0.5f, 83f, 108f);
             }
             else
             {
-                bodySize.Add("胸围", Mathf.Clamp(94 + (3f * weightScale) * 0.5f, (float)83, (float)108));
+                bodySize.Add("胸围", Mathf.Clamp(94 + (3f * weightScale) * 0.5f, 83f, 108f));
             }
 
             if (bodySize.ContainsKey("腰围"))
             {
-                bodySize["腰围"] = Mathf.Clamp(78 + (3f * weightScale) * 0.5f, (float)58, (float)101);
+                bodySize["腰围"] = Mathf.Clamp(78 + (3f * weightScale) * 0.5f, 58f, 101f);
             }
             else
             {
-                bodySize.Add("腰围", Mathf.Clamp(78 + (3f * weightScale) * 0.5f, (float)58, (float)101));
+                bodySize.Add("腰围", Mathf.Clamp(78 + (3f * weightScale) * 0.5f, 58f, 101f));
             }
 
             if (bodySize.ContainsKey("臀围"))
             {
-                bodySize["臀围"] = Mathf.Clamp(96 + (4f * weightScale) * 0.5f, (float)85, (float)111);
+                bodySize["臀围"] = Mathf.Clamp(96 + (4f * weightScale) * 0.5f, 85f, 111f);
             }
             else
             {
-                bodySize.Add("臀围", Mathf.Clamp(96 + (4f * weightScale) * 0.5f, (float)85, (float)111));
+                bodySize.Add("臀围", Mathf.Clamp(96 + (4f * weightScale) * 0.5f, 85f, 111f));
             }
 
             if (bodySize.ContainsKey("肩宽"))
@@ -215,20 +215,20 @@ public class MaleSize : UserSize
 
             if (bodySize.ContainsKey("背长"))
             {
-                bodySize["背长"] = (float)(42);
+                bodySize["背长"] = 42f;
             }
             else
             {
-                bodySize.Add("背长", (float)(42));
+                bodySize.Add("背长", 42f);
             }
 
             if (bodySize.ContainsKey("颈围"))
             {
-                bodySize["颈围"] = (float)(40);
+                bodySize["颈围"] = 40f;
             }
             else
             {
-                bodySize.Add("颈围", (float)(40));
+                bodySize.Add("颈围", 40f);
             }
 
             if (bodySize.ContainsKey("立裆深"))
@@ -237,7 +237,7 @@ public class MaleSize : UserSize
             }
             else
             {
-                bodySize.Add("立裆深", (float)(26.5));
+                bodySize.Add("立裆深", 26.5f);
             }
 
             if (bodySize.ContainsKey("臂长"))
@@ -256,29 +256,29 @@ public class MaleSize : UserSize
             float weightScale = WeightScale(hight, weight);
             if (bodySize.ContainsKey("胸围"))
             {
-                bodySize["胸围"] = Mathf.Clamp(98 + (1f * weightScale) * 0.5f, (float)87, (float)110);
+                bodySize["胸围"] = Mathf.Clamp(98 + (1f * weightScale) * 0.5f, 87f, 110f);
             }
             else
             {
-                bodySize.Add("胸围", Mathf.Clamp(98 + (1f * weightScale) * 0.5f, (float)87, (float)110));
+                bodySize.Add("胸围", Mathf.Clamp(98 + (1f * weightScale) * 0.5f, 87f, 110f));
             }
 
             if (bodySize.ContainsKey("腰围"))
             {
-                bodySize["腰围"] = Mathf.Clamp(81 + (2f * weightScale) * 0.5f, (float)61, (float)103);
+                bodySize["腰围"] = Mathf.Clamp(81 + (2f * weightScale) * 0.5f, 61f, 103f);
             }
             else
             {
-                bodySize.Add("腰围", Mathf.Clamp(81 + (2f * weightScale) * 0.5f, (float)61, (float)103));
+                bodySize.Add("腰围", Mathf.Clamp(81 + (2f * weightScale) * 0.5f, 61f, 103f));
             }
 
             if (bodySize.ContainsKey("臀围"))
             {
-                bodySize["臀围"] = Mathf.Clamp(103 + (1f * weightScale) * 0.5f, (float)92, (float)114);
+                bodySize["臀围"] = Mathf.Clamp(103 + (1f * weightScale) * 0.5f, 92f, 114f);
             }
             else
             {
-                bodySize.Add("臀围", Mathf.Clamp(103 + (1f * weightScale) * 0.5f, (float)92, (float)114));
+                bodySize.Add("臀围", Mathf.Clamp(103 + (1f * weightScale) * 0.5f, 92f, 114f));
             }
 
             if (bodySize.ContainsKey("肩宽"))
@@ -332,29 +332,29 @@ public class MaleSize : UserSize
            float weightScale = WeightScale(hight, weight);
             if (bodySize.ContainsKey("胸围"))
             {
-                bodySize["胸围"] = Mathf.Clamp(100 + (2f * weightScale) * 0.5f, (float)89, (float)113);
+                bodySize["胸围"] = Mathf.Clamp(100 + (2f * weightScale) * 0.5f, 89f, 113f);
             }
             else
             {
-                bodySize.Add("胸围", Mathf.Clamp(100 + (2f * weightScale) * 0.5f, (float)89, (float)113));
+                bodySize.Add("胸围", Mathf.Clamp(100 + (2f * weightScale) * 0.5f, 89f, 113f));
             }
 
             if (bodySize.ContainsKey("腰围"))
             {
-                bodySize["腰围"] = Mathf.Clamp(84 + (3f * weightScale) * 0.5f, (float)64, (float)104);
+                bodySize["腰围"] = Mathf.Clamp(84 + (3f * weightScale) * 0.5f, 64f, 104f);
             }
             else
             {
-                bodySize.Add("腰围", Mathf.Clamp(84 + (3f * weightScale) * 0.5f, (float)64, (float)104));
+                bodySize.Add("腰围", Mathf.Clamp(84 + (3f * weightScale) * 0.5f, 64f, 104f));
             }
 
             if (bodySize.ContainsKey("臀围"))
             {
-                bodySize["臀围"] = Mathf.Clamp(105 + (2f * weightScale) * 0.5f, (float)94, (float)116);
+                bodySize["臀围"] = Mathf.Clamp(105 + (2f * weightScale) * 0.5f, 94f, 116f);
             }
             else
             {
-                bodySize.Add("臀围", Mathf.Clamp(105 + (2f * weightScale) * 0.5f, (float)94, (float)116));
+                bodySize.Add("臀围", Mathf.Clamp(105 + (2f * weightScale) * 0.5f, 94f, 116f));
             }
 
             if (bodySize.ContainsKey("肩宽"))
@@ -377,11 +377,11 @@ public class MaleSize : UserSize
 
             if (bodySize.ContainsKey("颈围"))
             {
-                bodySize["颈围"] = (float)40;
+                bodySize["颈围"] = 40f;
             }
             else
             {
-                bodySize.Add("颈围", (float)40);
+                bodySize.Add("颈围", 40f);
             }
 
             if (bodySize.ContainsKey("立裆深"))
@@ -390,7 +390,7 @@ public class MaleSize : UserSize
             }
             else
             {
-                bodySize.Add("立裆深", (float)28.5);
+                bodySize.Add("立裆深", 28.5f);
             }
 
             if (bodySize.ContainsKey("臂长"))
@@ -408,29 +408,29 @@ public class MaleSize : UserSize
            float weightScale = WeightScale(hight, weight);
             if (bodySize.ContainsKey("胸围"))
             {
-                bodySize["胸围"] = Mathf.Clamp(102 + (2f * weightScale) * 0.5f, (float)91, (float)116);
+                bodySize["胸围"] = Mathf.Clamp(102 + (2f * weightScale) * 0.5f, 91f, 116f);
             }
             else
             {
-                bodySize.Add("胸围", Mathf.Clamp(102 + (2f * weightScale) * 0.5f, (float)91, (float)116));
+                bodySize.Add("胸围", Mathf.Clamp(102 + (2f * weightScale) * 0.5f, 91f, 116f));
             }
 
             if (bodySize.ContainsKey("腰围"))
             {
-                bodySize["腰围"] = Mathf.Clamp(89 + (2f * weightScale) * 0.5f, (float)69, (float)111);
+                bodySize["腰围"] = Mathf.Clamp(89 + (2f * weightScale) * 0.5f, 69f, 111f);
             }
             else
             {
-                bodySize.Add("腰围", Mathf.Clamp(89 + (2f * weightScale) * 0.5f, (float)69, (float)111));
+                bodySize.Add("腰围", Mathf.Clamp(89 + (2f * weightScale) * 0.5f, 69f, 111f));
             }
 
             if (bodySize.ContainsKey("臀围"))
             {
-                bodySize["臀围"] = Mathf.Clamp(108 + (3f * weightScale) * 0.5f, (float)97, (float)119);
+                bodySize["臀围"] = Mathf.Clamp(108 + (3f * weightScale) * 0.5f, 97f, 119f);
             }
             else
             {
-                bodySize.Add("臀围", Mathf.Clamp(108 + (3f * weightScale) * 0.5f, (float)97, (float)119));
+                bodySize.Add("臀围", Mathf.Clamp(108 + (3f * weightScale) * 0.5f, 97f, 119f));
             }
 
             if (bodySize.ContainsKey("肩宽"))
@@ -444,20 +444,20 @@ public class MaleSize : UserSize
 
             if (bodySize.ContainsKey("背长"))
             {
-                bodySize["背长"] = (float)43;
+                bodySize["背长"] = 43f;
             }
             else
             {
-                bodySize.Add("背长", (float)43);
+                bodySize.Add("背长", 43f);
             }
 
             if (bodySize.ContainsKey("颈围"))
             {
-                bodySize["颈围"] = (float)42;
+                bodySize["颈围"] = 42f;
             }
             else
             {
-                bodySize.Add("颈围", (float)42);
+                bodySize.Add("颈围", 42f);
             }
 
             if (bodySize.ContainsKey("立裆深"))
@@ -466,7 +466,7 @@ public class MaleSize : UserSize
             }
             else
             {
-                bodySize.Add("立裆深", (float)30);
+                bodySize.Add("立裆深", 30f);
             }
 
             if (bodySize.ContainsKey("臂长"))
