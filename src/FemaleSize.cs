@@ -3,12 +3,6 @@ using UnityEngine.UI;
 
 public class FemaleSize : UserSize {
 
-
-	public FemaleSize()
-	{
-		
-	}
-
 	/// <summary>
 	/// Height is compared against values such as 1570 while the original comments speak of 130 to
 	/// 157, so height arrives ten times larger than those figures. Heights between bands (for
