@@ -34,9 +34,7 @@ public class BodyRig : MonoBehaviour
            adjust = GetComponent<Adjust>();
            calculateBodyDate = GetComponent<CalculateBodyDate>();
 
-           Type t = typeof(HumanDNA);
-           FieldInfo[] bonesInfo = t.GetFields();
-           foreach (var item in bonesInfo)
+           foreach (var item in typeof(HumanDNA).GetFields())
            {
                boneTransfrom.Add(item.Name, Global.FindChild<Transform>(transform, item.Name));
            }
@@ -363,7 +361,6 @@ public class BodyRig : MonoBehaviour
            // The size list is rebuilt on every call and then sent whole to the host. Its first
            // entry is a count-like tag, followed by the target and the scale.
            size.Clear();
-           float last = 0;
            // "abdomen" is renamed to "waist" here. Because of that, the "abdomen" case in the
            // switch below is never reached.
            if (name == "abdomen")
@@ -382,14 +379,12 @@ public class BodyRig : MonoBehaviour
            }
            else
            {
-               float temp;
                float girth;
                switch (name)
                {
                    case "lCollar":
                        do
                        {
-                           temp = calculateBodyDate.bodyData["shoulderWide"];
                            // Length and width cases stop at a gap under 1. Girth cases stop at a
                            // gap under 5.
                            girth = number - calculateBodyDate.bodyData["shoulderWide"];                         
@@ -397,7 +392,6 @@ public class BodyRig : MonoBehaviour
                            yield return new WaitForSeconds(0.05f);
                            calculateBodyDate.RecordBodyData();
                            print(calculateBodyDate.bodyData["shoulderWide"]);
-                           last = girth;
                        }
                        while (Mathf.Abs(girth) >= 1 && finish == false);
                        size.Add(6);
@@ -414,17 +408,14 @@ public class BodyRig : MonoBehaviour
                        // clamped to 300 to 600.
                        scale = Mathf.Clamp(adjust.boneScale[name], 0.85f, 1.2f);
                        number = Mathf.Clamp(number, 300, 600);
-                       Transform neckLawer = adjust.boneTransfrom["neckLower"];
                        do
                        {
-                           temp = calculateBodyDate.bodyData["shoulderWide"];
                            girth = number - calculateBodyDate.bodyData["shoulderWide"];                           
                            finish = adjust.SetBoneScale(name, scale += girth * 0.0002f);
 
                            yield return new WaitForSeconds(0.05f);
                            calculateBodyDate.RecordBodyData();
                            print(calculateBodyDate.bodyData["shoulderWide"]);
-                           last = girth;
                        }
                        while (Mathf.Abs(girth) >= 1 && finish == false);
                        size.Add(6);
@@ -439,12 +430,10 @@ public class BodyRig : MonoBehaviour
                        number = Mathf.Clamp(number, 600, 1300);
                        do
                        {
-                           temp = calculateBodyDate.bodyData["chestStandard"];
                            girth = number - calculateBodyDate.bodyData["chestStandard"];                           
                            finish = adjust.SetBoneScale(name, scale += girth * 0.0001f);
                            yield return new WaitForSeconds(0.05f);
                            calculateBodyDate.RecordBodyData();
-                           last = girth;
                        }
                        while (Mathf.Abs(girth) >= 5 && finish == false);
 
@@ -465,12 +454,10 @@ public class BodyRig : MonoBehaviour
                        number = Mathf.Clamp(number, 600, 1300);
                        do
                        {
-                           temp = calculateBodyDate.bodyData["chestStandard"];
                            girth = number - calculateBodyDate.bodyData["chestStandard"];                          
                            finish = adjust.SetBoneScale(name, scale+=girth*0.0001f);
                            yield return new WaitForSeconds(0.05f);
                            calculateBodyDate.RecordBodyData();
-                           last = girth;
                        }
                        while (Mathf.Abs(girth) >= 5 && finish == false);
 
@@ -488,7 +475,6 @@ public class BodyRig : MonoBehaviour
                        number = Mathf.Clamp(number, 400, 1200);
                        do
                        {
-                           temp = calculateBodyDate.bodyData["waistStandard"];
                            girth = number - calculateBodyDate.bodyData["waistStandard"];                          
                            finish = adjust.SetBoneScale(name, scale += girth * 0.0001f);
                            // For females, straddle and underChest follow the waist z scale less
@@ -507,7 +493,6 @@ public class BodyRig : MonoBehaviour
 
                            yield return new WaitForSeconds(0.05f);
                            calculateBodyDate.RecordBodyData();
-                           last = girth;
                        }
                        while (Mathf.Abs(girth) >= 5 && finish == false);
                        size.Add(8);
@@ -528,7 +513,6 @@ public class BodyRig : MonoBehaviour
 
                        do
                        {
-                           temp = calculateBodyDate.bodyData["abdomenStandard"];
                            // The target is lowered by 10 before the comparison. For example, an
                            // entry of 800 aims for an abdomenStandard of 790.
                            girth = number-10 - calculateBodyDate.bodyData["abdomenStandard"];                        
@@ -536,7 +520,6 @@ public class BodyRig : MonoBehaviour
 
                            yield return new WaitForSeconds(0.05f);
                            calculateBodyDate.RecordBodyData();
-                           last = girth;
                        }
                        while (Mathf.Abs(girth) >= 5 && finish == false);
                        size.Add(8);
@@ -557,12 +540,10 @@ public class BodyRig : MonoBehaviour
                        scale = Mathf.Clamp(adjust.boneScale[name], 0, 3);
                        do
                        {
-                           temp = calculateBodyDate.bodyData["hipStandard"];
                            girth = number - calculateBodyDate.bodyData["hipStandard"];
                            finish = adjust.SetBoneScale(name, scale += girth * 0.001f);
                            yield return new WaitForSeconds(0.05f);
                            calculateBodyDate.RecordBodyData();
-                           last = girth;
                        }
                        while (Mathf.Abs(girth) >= 5 && finish == false);
 
@@ -579,13 +560,11 @@ public class BodyRig : MonoBehaviour
                        scale = Mathf.Clamp(adjust.boneScale[name], 0.95f, 1.15f);
                        do
                        {
-                           temp = calculateBodyDate.bodyData["thighStandard"];
                            girth = number - calculateBodyDate.bodyData["thighStandard"];                         
                            finish = adjust.SetBoneScale(name, scale += girth * 0.0001f);
 
                            yield return new WaitForSeconds(0.05f);
                            calculateBodyDate.RecordBodyData();
-                           last = girth;
                        }
                        while (Mathf.Abs(girth) >= 5 && finish == false);
 
@@ -603,7 +582,6 @@ public class BodyRig : MonoBehaviour
                        scale = Mathf.Clamp(adjust.boneScale[name], 0.5f, 1.5f);
                        do
                        {
-                           temp = calculateBodyDate.bodyData["armlength"];
                            girth = number - calculateBodyDate.bodyData["armlength"];                      
                            finish = adjust.SetBoneScale(name, scale += girth * 0.0001f);
 
@@ -611,7 +589,6 @@ public class BodyRig : MonoBehaviour
                            yield return new WaitForSeconds(0.05f);
                            print(calculateBodyDate.bodyData["armlength"]);
                            calculateBodyDate.RecordBodyData();
-                           last = girth;
                        }
                        while (Mathf.Abs(girth) >= 1 && finish == false);
                        size.Add(3);
@@ -622,13 +599,11 @@ public class BodyRig : MonoBehaviour
                        scale = Mathf.Clamp(adjust.boneScale[name], 0.85f, 1.2f);
                        do
                        {
-                           temp = calculateBodyDate.bodyData["legLength"];
                            girth = number - calculateBodyDate.bodyData["legLength"];
                            finish = adjust.SetBoneScale(name, scale += girth * 0.0001f);
                            yield return new WaitForSeconds(0.05f);
                            print(calculateBodyDate.bodyData["legLength"]);
                            calculateBodyDate.RecordBodyData();
-                           last = girth;
                        }
                        while (Mathf.Abs(girth) >= 1 && finish == false);
                        size.Add(3);

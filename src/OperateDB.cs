@@ -444,11 +444,8 @@ public class OperateDB : MonoSingleton<OperateDB>
             default:
                 break;
         }
-        int number = 0;
-        float frontMax = 0;
         foreach (var item in list)
         {
-            number++;
             if (item.altitude > midcourtLineCorrespondingRealHight)
             {
                 item.Facewidth = (int)(item.Facewidth - Mathf.Tan(frontAngle * Mathf.PI / 180) * Mathf.Abs(midcourtLineCorrespondingRealHight - item.altitude) * 2);
@@ -462,7 +459,6 @@ public class OperateDB : MonoSingleton<OperateDB>
                 item.Leftwidth = (int)(item.Leftwidth + Mathf.Tan(sideAngle * Mathf.PI / 180) * Mathf.Abs(midcourtLineCorrespondingRealHight - item.altitude));
                 item.rightwidth = (int)(item.rightwidth + Mathf.Tan(sideAngle * Mathf.PI / 180) * Mathf.Abs(midcourtLineCorrespondingRealHight - item.altitude));
                 item.altitude = (int)(item.altitude * 直角三角形高度清除小半边);
-                frontMax = item.altitude;
             }
         }
     }

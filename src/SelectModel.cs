@@ -66,7 +66,7 @@ public class SelectModel : MonoBehaviour {
         }
         // isHavaFace "true" means a head already exists, so the avatar head is not loaded again;
         // any other value, including empty, loads the head.
-        LoadHuman(MonoSingleton<HumanInfo>.Instance.isHavaFace == "true" ? false : true);
+        LoadHuman(MonoSingleton<HumanInfo>.Instance.isHavaFace != "true");
         if (adjust == null)
             MyDebug.Add("adjust == null", string.Empty);
         else
@@ -108,7 +108,7 @@ public class SelectModel : MonoBehaviour {
             MonoSingleton<HumanInfo>.Instance.userSizeId = individualData[4];
             // Only the literal "true" rebuilds the body. Any other value leaves the current model
             // untouched.
-            temp_isFace = individualData[5] == "true" ? true : false;
+            temp_isFace = individualData[5] == "true";
         }
         catch (Exception)
         {
@@ -237,8 +237,7 @@ public class SelectModel : MonoBehaviour {
         // First-time users keep the default rig.
         if (MonoSingleton<HumanInfo>.Instance.isFirstTime == "false" || MonoSingleton<HumanInfo>.Instance.isFirstTime == "change")
         {
-            string temp = string.Empty;
-            temp = MonoSingleton<AndroidLibraryBridge>.Instance.GetBonesJson();
+            string temp = MonoSingleton<AndroidLibraryBridge>.Instance.GetBonesJson();
             if (!string.IsNullOrEmpty(temp))
                 bodyRig.LookOverAdjust(temp);
         }
