@@ -348,9 +348,9 @@ public class BodyRig : MonoBehaviour
        /// <summary>
        /// The expected input is "boneName_value". Input without an underscore throws on str[1].
        /// </summary>
-       public void SingleBoneAdjust(string number)
+       public void SingleBoneAdjust(string msg)
        {
-           string[] str = number.Split('_');
+           string[] str = msg.Split('_');
 
            StartCoroutine(ModificationAdjust(str[0], float.Parse(str[1])));
        }
@@ -620,7 +620,7 @@ public class BodyRig : MonoBehaviour
 
            // The host always gets the list, even when the switch matched no case. In that case the
            // list is empty.
-           DevelopEngine.MonoSingleton<AndroidLibraryBridge>.Instance.UpdateSizeInfo(size.ToArray());
+           MonoSingleton<AndroidLibraryBridge>.Instance.UpdateSizeInfo(size.ToArray());
 
       
            CreatBonesJsonStr();
@@ -636,7 +636,7 @@ public class BodyRig : MonoBehaviour
        {
            // Measured values are truncated to int before they are sent. For females the tenth slot
            // adds 30 to abdomenStandard. The slot order must match what the host expects.
-           float[] str = { MonoSingleton<HumanInfo>.Instance.hight, MonoSingleton<HumanInfo>.Instance.weight, (int)calculateBodyDate.bodyData["shoulderWide"],
+           float[] sizes = { MonoSingleton<HumanInfo>.Instance.hight, MonoSingleton<HumanInfo>.Instance.weight, (int)calculateBodyDate.bodyData["shoulderWide"],
                           MonoSingleton<HumanInfo>.Instance.neck,
                            (int)calculateBodyDate.bodyData["armlength"], (int)calculateBodyDate.bodyData["chest1"],
                            (int)calculateBodyDate.bodyData["chestStandard"],(int)calculateBodyDate.bodyData["chest2"],
@@ -651,7 +651,7 @@ public class BodyRig : MonoBehaviour
                            (int)calculateBodyDate.bodyData["arm2"], (int)calculateBodyDate.bodyData["legLength"]
             };
 
-           MonoSingleton<AndroidLibraryBridge>.Instance.SendBodySize(str);
+           MonoSingleton<AndroidLibraryBridge>.Instance.SendBodySize(sizes);
        }
 
        #region 快速设置

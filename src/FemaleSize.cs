@@ -11,42 +11,42 @@ public class FemaleSize : UserSize {
 	public override void SizeSelect(int hight, float weight)
 	{	
 		// Only the chest, waist, hip and shoulder entries scale with weight; every other entry in
-		// a band is a fixed value. Worked example for this band: weight 53.25 gives h = 0.5, so
-		// chest = 78 + 3 * 0.5 * 0.5 = 78.75.
+		// a band is a fixed value. Worked example for this band: weight 53.25 gives weightScale =
+		// 0.5, so chest = 78 + 3 * 0.5 * 0.5 = 78.75.
 		if (hight <= 1570) 
 		{ 
-			float h = WeightScale(hight, weight);
+			float weightScale = WeightScale(hight, weight);
 
 			// The key is checked before writing because Dictionary.Add throws on a key that
 			// already exists. This lets SizeSelect run again on the same object and overwrite the
 			// earlier result.
 			if (bodySize.ContainsKey("胸围")) { 
-				// h can be negative or well above 1, so the clamp keeps the chest within 67 to 92.
-				// For example, weight 70 gives h = 5.5 and 78 + 8.25 = 86.25, which is still
-				// inside the range.
-				bodySize["胸围"] = Mathf.Clamp(78f + 3 * h * 0.5f, 67f, 92f);
+				// weightScale can be negative or well above 1, so the clamp keeps the chest within 67
+				// to 92. For example, weight 70 gives weightScale = 5.5 and 78 + 8.25 = 86.25, which
+				// is still inside the range.
+				bodySize["胸围"] = Mathf.Clamp(78f + 3 * weightScale * 0.5f, 67f, 92f);
 			} else {
-				bodySize.Add("胸围", Mathf.Clamp(78f + 3 * h * 0.5f, 67f, 92f));
+				bodySize.Add("胸围", Mathf.Clamp(78f + 3 * weightScale * 0.5f, 67f, 92f));
 			}
 
 			if (bodySize.ContainsKey("腰围")) { 
-				bodySize["腰围"] = Mathf.Clamp(64f + 3 * h * 0.5f, 44f, 87f);
+				bodySize["腰围"] = Mathf.Clamp(64f + 3 * weightScale * 0.5f, 44f, 87f);
 			} else {
-				bodySize.Add("腰围", Mathf.Clamp(64f + 3 * h * 0.5f, 44f, 87f));
+				bodySize.Add("腰围", Mathf.Clamp(64f + 3 * weightScale * 0.5f, 44f, 87f));
 			}
 
 			if (bodySize.ContainsKey("臀围")) { 
-				bodySize["臀围"] = Mathf.Clamp(84f + 3 * h * 0.5f, 73f, 98f);
+				bodySize["臀围"] = Mathf.Clamp(84f + 3 * weightScale * 0.5f, 73f, 98f);
 			} else {
-				bodySize.Add("臀围", Mathf.Clamp(84f + 3 * h * 0.5f, 73f, 98f));
+				bodySize.Add("臀围", Mathf.Clamp(84f + 3 * weightScale * 0.5f, 73f, 98f));
 			}
 
 			if (bodySize.ContainsKey("肩宽")) { 
 				// The shoulder is not clamped, so an extreme weight moves it without limit. For
-				// example, weight 40 gives h = -2.75 and 37.7 - 1.1 = 36.6.
-				bodySize["肩宽"] = (float)(37.7 + 0.79999924f * h * 0.5f);
+				// example, weight 40 gives weightScale = -2.75 and 37.7 - 1.1 = 36.6.
+				bodySize["肩宽"] = (float)(37.7 + 0.79999924f * weightScale * 0.5f);
 			} else {
-				bodySize.Add("肩宽", (float)(37.7 + 0.79999924f * h * 0.5f));
+				bodySize.Add("肩宽", (float)(37.7 + 0.79999924f * weightScale * 0.5f));
 			}
 
 			if (bodySize.ContainsKey("背长")) { 
@@ -153,29 +153,29 @@ public class FemaleSize : UserSize {
 		}
 		else if((hight >= 1580) && (hight <= 1620)){
 
-			float h = WeightScale(hight, weight);
+			float weightScale = WeightScale(hight, weight);
 			if (bodySize.ContainsKey("胸围")) { 
-				bodySize["胸围"] = Mathf.Clamp(82f + 3 * h * 0.5f, 71f, 96f);
+				bodySize["胸围"] = Mathf.Clamp(82f + 3 * weightScale * 0.5f, 71f, 96f);
 			} else {
-				bodySize.Add("胸围", Mathf.Clamp(82f + 3 * h * 0.5f, 71f, 96f));
+				bodySize.Add("胸围", Mathf.Clamp(82f + 3 * weightScale * 0.5f, 71f, 96f));
 			}
 
 			if (bodySize.ContainsKey("腰围")) { 
-				bodySize["腰围"] = Mathf.Clamp(68f + 3 * h * 0.5f, 48f, 88f);
+				bodySize["腰围"] = Mathf.Clamp(68f + 3 * weightScale * 0.5f, 48f, 88f);
 			} else {
-				bodySize.Add("腰围", Mathf.Clamp(68f + 3 * h * 0.5f, 48f, 88f));
+				bodySize.Add("腰围", Mathf.Clamp(68f + 3 * weightScale * 0.5f, 48f, 88f));
 			}
 
 			if (bodySize.ContainsKey("臀围")) { 
-				bodySize["臀围"] = Mathf.Clamp(88f + 3 * h * 0.5f, 77f, 102f);
+				bodySize["臀围"] = Mathf.Clamp(88f + 3 * weightScale * 0.5f, 77f, 102f);
 			} else {
-				bodySize.Add("臀围", Mathf.Clamp(88f + 3 * h * 0.5f, 77f, 102f));
+				bodySize.Add("臀围", Mathf.Clamp(88f + 3 * weightScale * 0.5f, 77f, 102f));
 			}
 
 			if (bodySize.ContainsKey("肩宽")) { 
-				bodySize["肩宽"] = (float)(38.6 + 0.80000305f * h * 0.5f);
+				bodySize["肩宽"] = (float)(38.6 + 0.80000305f * weightScale * 0.5f);
 			} else {
-				bodySize.Add("肩宽", (float)(38.6 + 0.80000305f * h * 0.5f));
+				bodySize.Add("肩宽", (float)(38.6 + 0.80000305f * weightScale * 0.5f));
 			}
 
 			if (bodySize.ContainsKey("背长")) { 
@@ -281,32 +281,32 @@ public class FemaleSize : UserSize {
 			}
 		}
 		else if((hight >= 1630) && (hight <= 1670) && (weight < 68)){
-			float h = WeightScale(hight, weight);
+			float weightScale = WeightScale(hight, weight);
 
 			if (bodySize.ContainsKey("胸围")) { 
 				// In this sub-band each measure has its own weight coefficient: 1 for the chest, 3
 				// for the waist and 2 for the hips.
-				bodySize["胸围"] = Mathf.Clamp(86f + 1 * h  * 0.5f, 75f, 98);
+				bodySize["胸围"] = Mathf.Clamp(86f + 1 * weightScale  * 0.5f, 75f, 98);
 			} else {
-				bodySize.Add("胸围", Mathf.Clamp(86f + 1 * h  * 0.5f, 75f, 98));
+				bodySize.Add("胸围", Mathf.Clamp(86f + 1 * weightScale  * 0.5f, 75f, 98));
 			}
 
 			if (bodySize.ContainsKey("腰围")) { 
-				bodySize["腰围"] = Mathf.Clamp(72f + 3 * h * 0.5f, 52f, 95f);
+				bodySize["腰围"] = Mathf.Clamp(72f + 3 * weightScale * 0.5f, 52f, 95f);
 			} else {
-				bodySize.Add("腰围", Mathf.Clamp(72f+ 3 * h * 0.5f, 52f, 95f));
+				bodySize.Add("腰围", Mathf.Clamp(72f+ 3 * weightScale * 0.5f, 52f, 95f));
 			}
 
 			if (bodySize.ContainsKey("臀围")) { 
-				bodySize["臀围"] = Mathf.Clamp(92f + 2 * h * 0.5f, 81f, 105f);
+				bodySize["臀围"] = Mathf.Clamp(92f + 2 * weightScale * 0.5f, 81f, 105f);
 			} else {
-				bodySize.Add("臀围", Mathf.Clamp(92f + 2 * h * 0.5f, 81f, 105f));
+				bodySize.Add("臀围", Mathf.Clamp(92f + 2 * weightScale * 0.5f, 81f, 105f));
 			}
 
 			if (bodySize.ContainsKey("肩宽")) { 
-				bodySize["肩宽"] = (float)(39.5 + 0.79999924f * h * 0.5f);
+				bodySize["肩宽"] = (float)(39.5 + 0.79999924f * weightScale * 0.5f);
 			} else {
-				bodySize.Add("肩宽", (float)(39.5 + 0.79999924f * h * 0.5f));
+				bodySize.Add("肩宽", (float)(39.5 + 0.79999924f * weightScale * 0.5f));
 			}
 
 			if (bodySize.ContainsKey("背长")) { 
@@ -407,29 +407,29 @@ public class FemaleSize : UserSize {
 		}
 		else if((hight >= 1630) && (hight <= 1670) && (weight >= 68)){
 
-			float h = WeightScale(hight, weight);
+			float weightScale = WeightScale(hight, weight);
 			if (bodySize.ContainsKey("胸围")) { 
-				bodySize["胸围"] = Mathf.Clamp(87f + 2 * h * 0.5f, 77f, 100f);
+				bodySize["胸围"] = Mathf.Clamp(87f + 2 * weightScale * 0.5f, 77f, 100f);
 			} else {
-				bodySize.Add("胸围", Mathf.Clamp(87f + 2 * h * 0.5f, 77f, 100f));
+				bodySize.Add("胸围", Mathf.Clamp(87f + 2 * weightScale * 0.5f, 77f, 100f));
 			}
 
 			if (bodySize.ContainsKey("腰围")) { 
-				bodySize["腰围"] = Mathf.Clamp(76f + 4 * h * 0.5f, 56f, 100f);
+				bodySize["腰围"] = Mathf.Clamp(76f + 4 * weightScale * 0.5f, 56f, 100f);
 			} else {
-				bodySize.Add("腰围", Mathf.Clamp(76f + 4 * h * 0.5f, 56f, 100f));
+				bodySize.Add("腰围", Mathf.Clamp(76f + 4 * weightScale * 0.5f, 56f, 100f));
 			}
 
 			if (bodySize.ContainsKey("臀围")) { 
-				bodySize["臀围"] = Mathf.Clamp(95f + 1 * h * 0.5f, 84f, 107f);
+				bodySize["臀围"] = Mathf.Clamp(95f + 1 * weightScale * 0.5f, 84f, 107f);
 			} else {
-				bodySize.Add("臀围", Mathf.Clamp(95f + 1 * h * 0.5f, 84f, 107f));
+				bodySize.Add("臀围", Mathf.Clamp(95f + 1 * weightScale * 0.5f, 84f, 107f));
 			}
 
 			if (bodySize.ContainsKey("肩宽")) { 
-				bodySize["肩宽"] = (float)(40.4 + 0.79999924f * h * 0.5f);
+				bodySize["肩宽"] = (float)(40.4 + 0.79999924f * weightScale * 0.5f);
 			} else {
-				bodySize.Add("肩宽", (float)(40.4 + 0.79999924f * h * 0.5f));
+				bodySize.Add("肩宽", (float)(40.4 + 0.79999924f * weightScale * 0.5f));
 			}
 
 			if (bodySize.ContainsKey("颈围")) { 
@@ -476,29 +476,29 @@ public class FemaleSize : UserSize {
 		}
 		else if((hight >= 1680) && (hight <= 1720)){
 
-			float h = WeightScale(hight, weight);
+			float weightScale = WeightScale(hight, weight);
 			if (bodySize.ContainsKey("胸围")) { 
-				bodySize["胸围"] = Mathf.Clamp(90f + 3 * h * 0.5f, 79f, 104f);
+				bodySize["胸围"] = Mathf.Clamp(90f + 3 * weightScale * 0.5f, 79f, 104f);
 			} else {
-				bodySize.Add("胸围", Mathf.Clamp(90f + 3 * h * 0.5f, 79f, 104f));
+				bodySize.Add("胸围", Mathf.Clamp(90f + 3 * weightScale * 0.5f, 79f, 104f));
 			}
 
 			if (bodySize.ContainsKey("腰围")) { 
-				bodySize["腰围"] = Mathf.Clamp(78f + 3 * h * 0.5f, 58f, 101f);
+				bodySize["腰围"] = Mathf.Clamp(78f + 3 * weightScale * 0.5f, 58f, 101f);
 			} else {
-				bodySize.Add("腰围", Mathf.Clamp(78f + 3 * h * 0.5f, 58f, 101f));
+				bodySize.Add("腰围", Mathf.Clamp(78f + 3 * weightScale * 0.5f, 58f, 101f));
 			}
 
 			if (bodySize.ContainsKey("臀围")) { 
-				bodySize["臀围"] = Mathf.Clamp(97f + 3 * h * 0.5f, 86f, 111f);
+				bodySize["臀围"] = Mathf.Clamp(97f + 3 * weightScale * 0.5f, 86f, 111f);
 			} else {
-				bodySize.Add("臀围", Mathf.Clamp(97f + 3 * h * 0.5f, 86f, 111f));
+				bodySize.Add("臀围", Mathf.Clamp(97f + 3 * weightScale * 0.5f, 86f, 111f));
 			}
 
 			if (bodySize.ContainsKey("肩宽")) { 
-				bodySize["肩宽"] = (float)(42.1 + 0.79999924f * h * 0.5f);
+				bodySize["肩宽"] = (float)(42.1 + 0.79999924f * weightScale * 0.5f);
 			} else {
-				bodySize.Add("肩宽", (float)(42.1 + 0.79999924f * h * 0.5f));
+				bodySize.Add("肩宽", (float)(42.1 + 0.79999924f * weightScale * 0.5f));
 			}
 
 			if (bodySize.ContainsKey("颈围")) { 
@@ -551,29 +551,29 @@ public class FemaleSize : UserSize {
 		}
 		else if(hight >= 1730)
 		{
-			float h = WeightScale(hight, weight);
+			float weightScale = WeightScale(hight, weight);
 			if (bodySize.ContainsKey("胸围")) { 
-				bodySize["胸围"] = Mathf.Clamp(94f + 3 * h * 0.5f, 83f, 108f);
+				bodySize["胸围"] = Mathf.Clamp(94f + 3 * weightScale * 0.5f, 83f, 108f);
 			} else {
-				bodySize.Add("胸围", Mathf.Clamp(94f + 3 * h * 0.5f, 83f, 108f));
+				bodySize.Add("胸围", Mathf.Clamp(94f + 3 * weightScale * 0.5f, 83f, 108f));
 			}
 
 			if (bodySize.ContainsKey("腰围")) { 
-				bodySize["腰围"] = Mathf.Clamp(82f + 3 * h * 0.5f, 62f, 105f);
+				bodySize["腰围"] = Mathf.Clamp(82f + 3 * weightScale * 0.5f, 62f, 105f);
 			} else {
-				bodySize.Add("腰围", Mathf.Clamp(82f + 3 * h * 0.5f, 62f, 105f));
+				bodySize.Add("腰围", Mathf.Clamp(82f + 3 * weightScale * 0.5f, 62f, 105f));
 			}
 
 			if (bodySize.ContainsKey("臀围")) { 
-				bodySize["臀围"] = Mathf.Clamp(101f + 2 * h * 0.5f, 90f, 114f);
+				bodySize["臀围"] = Mathf.Clamp(101f + 2 * weightScale * 0.5f, 90f, 114f);
 			} else {
-				bodySize.Add("臀围", Mathf.Clamp(101f + 2 * h * 0.5f, 90f, 114f));
+				bodySize.Add("臀围", Mathf.Clamp(101f + 2 * weightScale * 0.5f, 90f, 114f));
 			}
 
 			if (bodySize.ContainsKey("肩宽")) { 
-				bodySize["肩宽"] = (float)(42.1 + 0.80000305f * h * 0.5f);
+				bodySize["肩宽"] = (float)(42.1 + 0.80000305f * weightScale * 0.5f);
 			} else {
-				bodySize.Add("肩宽", (float)(42.1 + 0.80000305f * h * 0.5f));
+				bodySize.Add("肩宽", (float)(42.1 + 0.80000305f * weightScale * 0.5f));
 			}
 
 			if (bodySize.ContainsKey("颈围")) { 

@@ -36,12 +36,12 @@ public class OnLongPress : MonoBehaviour,IPointerDownHandler,IPointerUpHandler,I
             if (buttonName == "Left")
             {
                 // speed is degrees per second; at 30 and a 0.5 s frame this is 15°.
-                human.transform.transform.Rotate(Vector3.up * speed * Time.deltaTime, Space.World);
+                human.transform.Rotate(Vector3.up * speed * Time.deltaTime, Space.World);
 
             }
             else
             {
-                human.transform.transform.Rotate(-Vector3.up * speed * Time.deltaTime, Space.World);
+                human.transform.Rotate(-Vector3.up * speed * Time.deltaTime, Space.World);
 
             }
         }
