@@ -54,7 +54,7 @@ public class BodyRig : MonoBehaviour
            {
                if (item.name != "RootPosition")
                {
-                   item.transform.localScale = new Vector3(1, 1, 1);
+                   item.transform.localScale = Vector3.one;
                }                
                if (MonoSingleton<HumanInfo>.Instance.sex == "Female"&&item.name=="pelvis")
                {

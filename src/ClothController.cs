@@ -128,8 +128,8 @@ public class ClothController : MonoBehaviour
         #endregion
         if (glasses == null) yield break;
         glasses = Instantiate(glasses, head);
-        glasses.transform.localPosition = new Vector3(0, 0, 0);
-        glasses.transform.localRotation = Quaternion.Euler(0, 0, 0);
+        glasses.transform.localPosition = Vector3.zero;
+        glasses.transform.localRotation = Quaternion.identity;
 
     }
 

@@ -225,7 +225,7 @@ public class OperateDB : MonoSingleton<OperateDB>
         float 三角形LN长度 = 三角形底线长度的一半 + 三角形NM的长度;
         float 三角形LB长度 = (1 - (0.5f - lowerHalfScale)) * Mathf.Sin((180 - cameraFocalAngle) / 2 * Mathf.PI / 180);
 
-        float 三角形NLB的角度 = Mathf.Atan(三角形LN长度 / 三角形LB长度) * 57.29578f;
+        float 三角形NLB的角度 = Mathf.Atan(三角形LN长度 / 三角形LB长度) * Mathf.Rad2Deg;
         float 大三角形一个短直角边 = 直角三角短直角边 / Mathf.Tan((180 - cameraFocalAngle - 三角形NLB的角度 - 直角三角形其中一个锐角) * Mathf.PI / 180);
         float 直角三角形高度 = 直角三角形长直角边 + 大三角形一个短直角边;
         float 直角三角形高度清除小半边 = 直角三角形高度 / lowerHalfScale;

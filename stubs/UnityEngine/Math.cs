@@ -182,6 +182,8 @@ namespace UnityEngine
     {
         public const float PI = (float)Math.PI;
 
+        public const float Rad2Deg = 57.29578f;
+
         public static float Abs(float f) { return Math.Abs(f); }
 
         public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
