@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The clothing jobs on the figure, and the avatar head.
+/// Clothing on the figure, and the avatar head.
 /// </summary>
 public class ClothAndFaceTests : SceneTest
 {
